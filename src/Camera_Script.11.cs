@@ -41,7 +41,7 @@ public partial class Camera_Script : MonoBehaviour
 			// Animator speed 0 holds the help button at its start pose. Nothing in this method
 			// restores the speed.
 			this.helpButton.GetComponent<Animator>().speed = 0f;
-			this.CenterObj.SetActive(false);
+			this.centerObj.SetActive(false);
 			// Each help label is shown (alpha 1) only when its matching muscles layer button is
 			// active, and is hidden (alpha 0) otherwise. The same rule repeats for the mode and
 			// less labels below.
@@ -105,7 +105,7 @@ public partial class Camera_Script : MonoBehaviour
 			this.helpButton.GetComponent<Button>().interactable = true;
 			this.helpVisible = false;
 			this.helpPanel.SetActive(false);
-			this.CenterObj.SetActive(true);
+			this.centerObj.SetActive(true);
 		}
 	}
 	

@@ -204,6 +204,15 @@ public partial class Camera_Script : MonoBehaviour {
                 this.selectedObj = selectedObj;
                 this.self_ = self_;
             }
+
+            internal System.Collections.IEnumerator body;
+
+            // Hands on to showDetailsPanel, the coroutine this generator was compiled from.
+            public override bool MoveNext() {
+                if (this.body == null)
+                    this.body = this.self_.showDetailsPanel(this.selectedObj);
+                return this.body.MoveNext() && this.Yield(1, this.body.Current as WaitForSeconds);
+            }
         }
     }
 }

@@ -75,6 +75,11 @@ public partial class Camera_Script : MonoBehaviour
         }
     }
 
+    public virtual System.Collections.IEnumerator showScene(string sceneName)
+    {
+        return new q(sceneName, this).GetEnumerator();
+    }
+
     [System.Serializable]
     internal sealed partial class q : Boo.Lang.GenericGenerator<UnityEngine.YieldInstruction>
     {
@@ -126,6 +131,16 @@ public partial class Camera_Script : MonoBehaviour
             {
                 cp = sceneName;
                 cq = self_;
+            }
+
+            internal System.Collections.IEnumerator body;
+
+            // Hands on to loadRegionAfterPause, the coroutine this generator was compiled from.
+            public override bool MoveNext()
+            {
+                if (body == null)
+                    body = cq.loadRegionAfterPause(cp);
+                return body.MoveNext() && Yield(1, body.Current as UnityEngine.YieldInstruction);
             }
         }
     }
