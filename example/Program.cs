@@ -336,7 +336,7 @@ public class Host
     // Fingers moving from their first points to their last in `steps` frames, then lifted.
     void Fingers(Vector2[] from, Vector2[] to, int steps)
     {
-        Func<TouchPhase, int, Touch[]> at = (phase, s) => from.Select((p, f) => new Touch(f, p + (to[f] - p) * (s / (float)steps),
+        Func<TouchPhase, int, Touch[]> at = (phase, s) => from.Select((p, f) => new Touch(f, p + (to[f] - p) * (s == 0 ? 0 : s / (float)steps),
             s == 0 ? Vector2.zero : (to[f] - p) * (1f / steps), phase)).ToArray();
         Engine.Touches = at(TouchPhase.Began, 0);
         Engine.Frame();
