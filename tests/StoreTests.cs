@@ -1,0 +1,75 @@
+using System.Linq;
+using UnityEngine;
+using UnityEngine.Purchasing;
+using Xunit;
+
+// The connection check, the purchase and its receipt, and the flag kept through SecurePlayerPrefs.
+public class StoreTests
+{
+    const string GooglePlayId = "com.norlarel.muscularsystemlite.unlockall_android";
+
+    [Fact]
+    public void WithNoConnectionTheStoreSaysSo()
+    {
+        App.Start().Run("call storeInApp", "frames 10");
+        Assert.True(App.Shown("inAppNoInternetText"));
+        Assert.False(App.Shown("inAppUnlockAllButton"));
+    }
+
+    [Fact]
+    public void APaidPurchaseStoresTheFlagAndUnlocksEverySceneForGood()
+    {
+        string prefs = App.NewPrefs();
+        Host host;
+        using (new Internet())
+        {
+            host = App.Start(prefs, RuntimePlatform.Android).Run("call storeInApp", "frames 10");
+            StandInStore.Pays = true;
+            host.Run("call BuyUnlockAll");
+        }
+        Assert.Equal("scenes: Skull, Head Muscles, Cranial Nerves", host.Scenes().Trim());
+        Assert.False(App.Obj("storeButton").activeSelf);
+        Assert.False(App.Shown("inAppCanvas"));
+        Assert.NotEqual("unlockScenes", PlayerPrefs.GetString("product1"));
+        host = App.Start(prefs);
+        Assert.Equal("scenes: Skull, Head Muscles, Cranial Nerves", host.Scenes().Trim());
+        host.Open("Cranial Nerves");
+        Assert.True(App.Shown("Ner_M201"));
+    }
+
+    [Fact]
+    public void AFlagStoredWithAnotherPasswordUnlocksNothing()
+    {
+        string prefs = App.NewPrefs();
+        App.Start(prefs);
+        SecurePlayerPrefs.SetString("product1", "unlockScenes", "another password");
+        Assert.Equal("scenes: Skull, Head Muscles, Cranial Nerves [locked]", App.Start(prefs).Scenes().Trim());
+    }
+
+    [Fact]
+    public void ATamperedReceiptIsRefused()
+    {
+        Host host;
+        using (new Internet())
+            host = App.Start(null, RuntimePlatform.Android).Run("call storeInApp", "frames 10");
+        Product product = InApp_Script.m_StoreController.products.WithID(InApp_Script.product1Id);
+        product.receipt = string.Join("|", "GooglePlay", Application.bundleIdentifier, GooglePlayId, "1", "0", "c2lnbmVk");
+        host.InApp.ProcessPurchase(new PurchaseEventArgs(product));
+        Assert.Equal("Sorry, something gone wrong!\nInvalid receipt", App.Text("inAppErrorText"));
+        Assert.False(SecurePlayerPrefs.HasKey("product1"));
+        Assert.Contains("[locked]", host.Run("call closeInAppBanner", "call chooseRegion 1").Scenes());
+    }
+
+    [Fact]
+    public void RestoringOffApplePlatformsOnlyLogsAndOnAppleWithNothingBoughtGivesTheButtonsBack()
+    {
+        Host host;
+        using (new Internet())
+            host = App.Start().Run("call storeInApp", "frames 10", "show", "call RestorePurchases");
+        Assert.Contains("log RestorePurchases FAIL. Not supported on this platform. Current = LinuxPlayer", host.Show());
+        using (new Internet())
+            host = App.Start(null, RuntimePlatform.IPhonePlayer).Run("call storeInApp", "frames 10", "call RestorePurchases");
+        Assert.True(App.Shown("inAppUnlockAllButton") && App.Shown("inAppRestoreButton") && !App.Shown("inAppWaitingRawImage"));
+        Assert.Contains("log RestorePurchases continuing: False. If no further messages, no purchases available to restore.", host.Show());
+    }
+}
