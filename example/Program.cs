@@ -51,7 +51,7 @@ public class Host
         new[] { "filterGroupsContainerPanel", "filterGroupsScrollPanel filterGroupsTitleText filterGroupsModelsTitleText filterGroupsPinsTitleText filterGroupsCloseButton" },
         new[] { "filterGroupsScrollPanel", "filterGroupsPanel" },
         new[] { "POV Row 2 Panel", "povButtonAll povButton1 povButton2 povButton3 povButton4 povButton5" },
-        new[] { "povPanel", "pov* POV Row 2 Panel" },
+        new[] { "povPanel", "pov*" },
         new[] { "languagePanel", "language* *LanguageButton" },
         new[] { "helpPanel", "help*" }, new[] { "sharePanel", "share*" }, new[] { "infoPanel", "info*" },
         new[] { "settingsPanel", "settingsTitleText backgroundColor*" },
@@ -84,8 +84,7 @@ public class Host
 
     static bool Matches(string name, string list)
     {
-        return list.Split(' ').Any(p => Regex.IsMatch(name, "^" + Regex.Escape(p).Replace("\\*", ".*") + "$"))
-            || list.Contains(name) && name.Contains(' ');
+        return list.Split(' ').Any(p => Regex.IsMatch(name, "^" + Regex.Escape(p).Replace("\\*", ".*") + "$"));
     }
 
     GameObject Obj(string name, Type type = null)
@@ -135,7 +134,7 @@ public class Host
         Obj("ParentObj");
         Obj("RelativeCenterObj");
         Obj("DummyCenterObj");
-        Obj("POV Row 2 Panel");
+        Obj("POV Row 2 Panel").transform.SetParent(Named["povPanel"].transform, false);
         foreach (string name in Fading.Split(' '))
             Obj(name, typeof(HideGameObject)).GetComponent<HideGameObject>().@object = Named[name];
         Obj("filterGroupsContainerPanel", typeof(DestroyFilterGroups)).GetComponent<DestroyFilterGroups>().@object = Named["filterGroupsPanel"];
@@ -377,7 +376,7 @@ public class Host
             return "";
         int i = 1;
         Func<string, bool> has = w => a.Skip(i).Contains(w);
-        Func<int, int> steps = d => a.Skip(i).Select(w => { int n; return int.TryParse(w, out n) ? n : 0; }).FirstOrDefault(n => n > 0) is int n2 && n2 > 0 ? n2 : d;
+        Func<int, int> steps = d => { int n = a.Skip(i).Select(w => int.TryParse(w, out int k) ? k : 0).FirstOrDefault(k => k > 0); return n > 0 ? n : d; };
         switch (a[0])
         {
             case "call": Call(a[1], a.Skip(2).ToArray()); break;
