@@ -37,7 +37,7 @@ public class JobTests
     {
         Host host = App.Start().Run("press \"Cranial Nerves\"", "frames 5");
         Assert.True(App.Shown("inAppCanvas"));
-        Assert.False(Engine.Objects.Any(g => g.name == "Cranial Nerves"));
+        Assert.DoesNotContain(Engine.Objects, g => g.name == "Cranial Nerves");
         host.Run("call closeInAppBanner").Open("Head Muscles");
         Assert.Equal("ParentObj", App.Obj("Head Muscles").transform.parent.name);
         Assert.True(App.Shown("menu3D") && App.Shown("Mus_M101") && !App.Shown("menuSystems"));
