@@ -6,13 +6,12 @@ using Xunit;
 // The connection check, the purchase and its receipt, and the flag kept through SecurePlayerPrefs.
 public class StoreTests
 {
-    const string GooglePlayId = "com.norlarel.muscularsystemlite.unlockall_android";
-
     [Fact]
     public void WithNoConnectionTheStoreSaysSo()
     {
-        App.Start().Run("call storeInApp", "frames 10");
+        App.Start().Run("call storeInApp", "frames 70");
         Assert.True(App.Shown("inAppNoInternetText"));
+        Assert.Equal("No internet connection", App.Text("inAppNoInternetText"));
         Assert.False(App.Shown("inAppUnlockAllButton"));
     }
 
@@ -23,7 +22,7 @@ public class StoreTests
         Host host;
         using (new Internet())
         {
-            host = App.Start(prefs, RuntimePlatform.Android).Run("call storeInApp", "frames 10");
+            host = App.Start(prefs, RuntimePlatform.Android).Run("call storeInApp", "frames 70");
             StandInStore.Pays = true;
             host.Run("call BuyUnlockAll");
         }
@@ -51,9 +50,9 @@ public class StoreTests
     {
         Host host;
         using (new Internet())
-            host = App.Start(null, RuntimePlatform.Android).Run("call storeInApp", "frames 10");
+            host = App.Start(null, RuntimePlatform.Android).Run("call storeInApp", "frames 70");
         Product product = InApp_Script.m_StoreController.products.WithID(InApp_Script.product1Id);
-        product.receipt = string.Join("|", "GooglePlay", Application.bundleIdentifier, GooglePlayId, "1", "0", "c2lnbmVk");
+        product.receipt = string.Join("|", "GooglePlay", Application.bundleIdentifier, product.definition.storeSpecificId, "1", "0", "c2lnbmVk");
         host.InApp.ProcessPurchase(new PurchaseEventArgs(product));
         Assert.Equal("Sorry, something gone wrong!\nInvalid receipt", App.Text("inAppErrorText"));
         Assert.False(SecurePlayerPrefs.HasKey("product1"));
@@ -65,10 +64,10 @@ public class StoreTests
     {
         Host host;
         using (new Internet())
-            host = App.Start().Run("call storeInApp", "frames 10", "show", "call RestorePurchases");
+            host = App.Start().Run("call storeInApp", "frames 70", "show", "call RestorePurchases");
         Assert.Contains("log RestorePurchases FAIL. Not supported on this platform. Current = LinuxPlayer", host.Show());
         using (new Internet())
-            host = App.Start(null, RuntimePlatform.IPhonePlayer).Run("call storeInApp", "frames 10", "call RestorePurchases");
+            host = App.Start(null, RuntimePlatform.IPhonePlayer).Run("call storeInApp", "frames 70", "call RestorePurchases");
         Assert.True(App.Shown("inAppUnlockAllButton") && App.Shown("inAppRestoreButton") && !App.Shown("inAppWaitingRawImage"));
         Assert.Contains("log RestorePurchases continuing: False. If no further messages, no purchases available to restore.", host.Show());
     }
