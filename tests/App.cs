@@ -18,6 +18,9 @@ public static class App
 {
     public const string NoInternet = "http://127.0.0.1:9";
 
+    // The connection check gives up after 3 s of game time (60 frames); a first request in a process can take that long.
+    public const string WaitOutTheConnectionCheck = "frames 70";
+
     public static string NewPrefs()
     {
         return Path.Combine(Path.GetTempPath(), "atlas-tests", Guid.NewGuid().ToString("N"));

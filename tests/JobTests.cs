@@ -227,7 +227,7 @@ public class JobTests
     {
         Host host;
         using (new Internet())
-            host = App.Start().Run("call showStore", "call storeInApp", "frames 70");
+            host = App.Start().Run("call showStore", "call storeInApp", App.WaitOutTheConnectionCheck);
         Assert.Equal("$2.99", App.Text("inAppPriceText"));
         Assert.True(App.Shown("inAppUnlockAllButton"));
         host.Run("call BuyUnlockAll");

@@ -9,7 +9,7 @@ public class StoreTests
     [Fact]
     public void WithNoConnectionTheStoreSaysSo()
     {
-        App.Start().Run("call storeInApp", "frames 70");
+        App.Start().Run("call storeInApp", App.WaitOutTheConnectionCheck);
         Assert.True(App.Shown("inAppNoInternetText"));
         Assert.Equal("No internet connection", App.Text("inAppNoInternetText"));
         Assert.False(App.Shown("inAppUnlockAllButton"));
@@ -22,7 +22,7 @@ public class StoreTests
         Host host;
         using (new Internet())
         {
-            host = App.Start(prefs, RuntimePlatform.Android).Run("call storeInApp", "frames 70");
+            host = App.Start(prefs, RuntimePlatform.Android).Run("call storeInApp", App.WaitOutTheConnectionCheck);
             StandInStore.Pays = true;
             host.Run("call BuyUnlockAll");
         }
@@ -50,7 +50,7 @@ public class StoreTests
     {
         Host host;
         using (new Internet())
-            host = App.Start(null, RuntimePlatform.Android).Run("call storeInApp", "frames 70");
+            host = App.Start(null, RuntimePlatform.Android).Run("call storeInApp", App.WaitOutTheConnectionCheck);
         Product product = InApp_Script.m_StoreController.products.WithID(InApp_Script.product1Id);
         product.receipt = string.Join("|", "GooglePlay", Application.bundleIdentifier, product.definition.storeSpecificId, "1", "0", "c2lnbmVk");
         host.InApp.ProcessPurchase(new PurchaseEventArgs(product));
@@ -64,10 +64,10 @@ public class StoreTests
     {
         Host host;
         using (new Internet())
-            host = App.Start().Run("call storeInApp", "frames 70", "show", "call RestorePurchases");
+            host = App.Start().Run("call storeInApp", App.WaitOutTheConnectionCheck, "show", "call RestorePurchases");
         Assert.Contains("log RestorePurchases FAIL. Not supported on this platform. Current = LinuxPlayer", host.Show());
         using (new Internet())
-            host = App.Start(null, RuntimePlatform.IPhonePlayer).Run("call storeInApp", "frames 70", "call RestorePurchases");
+            host = App.Start(null, RuntimePlatform.IPhonePlayer).Run("call storeInApp", App.WaitOutTheConnectionCheck, "call RestorePurchases");
         Assert.True(App.Shown("inAppUnlockAllButton") && App.Shown("inAppRestoreButton") && !App.Shown("inAppWaitingRawImage"));
         Assert.Contains("log RestorePurchases continuing: False. If no further messages, no purchases available to restore.", host.Show());
     }
