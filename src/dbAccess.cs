@@ -42,8 +42,9 @@ public class dbAccess {
 		return Read(false, "SELECT en, it, fr, de, jp, ko, zh, ru, es, pt, latin, origin, insertion, innervation, blood_supply, action FROM " + table + " WHERE id = @p0", id);
 	}
 
+	// A pin's details are read as a model's.
 	public ArrayList detailsPinReadDB(string table, int id) {
-		return Read(false, "SELECT en, it, fr, de, jp, ko, zh, ru, es, pt, latin FROM " + table + " WHERE id = @p0", id);
+		return detailsReadDB(table, id);
 	}
 
 	public ArrayList musclesLayersReadDB() {
