@@ -364,17 +364,17 @@ public partial class Camera_Script : MonoBehaviour
             }
         }
         // The combined array is rebuilt from scratch on every toggle change. Only groups whose
-        // flag is set are added, in this fixed order: bones, muscles, nerves, veins, arteries.
+        // toggle is on are added, in this fixed order: bones, muscles, nerves, veins, arteries.
         allModelsHiddenArray = new GameObject[0];
-        if (bones_group)
+        if (bonesToggleIsOn)
             allModelsHiddenArray = allModelsHiddenArray.Concat(bonesModelsHiddenArray).ToArray();
-        if (muscles_group)
+        if (musclesToggleIsOn)
             allModelsHiddenArray = allModelsHiddenArray.Concat(musclesModelsHiddenArray).ToArray();
-        if (nerves_group)
+        if (nervesToggleIsOn)
             allModelsHiddenArray = allModelsHiddenArray.Concat(nervesModelsHiddenArray).ToArray();
-        if (veins_group)
+        if (veinsToggleIsOn)
             allModelsHiddenArray = allModelsHiddenArray.Concat(veinsModelsHiddenArray).ToArray();
-        if (arteries_group)
+        if (arteriesToggleIsOn)
             allModelsHiddenArray = allModelsHiddenArray.Concat(arteriesModelsHiddenArray).ToArray();
         // This is a fresh array built from the combined result and replaces the previous contents.
         allVisibleModelsArray = new UnityScript.Lang.Array(((IEnumerable)(allModelsHiddenArray)));

@@ -439,8 +439,8 @@ public partial class Camera_Script : MonoBehaviour
         
         int twelveVarSInApp = 15;
 
-        // At the fifth interaction the banner opens and the counter jumps to 15, so the first
-        // check below fires on that same call (15 / 1 == 15).
+        // At the fifth interaction the banner opens and the counter jumps to 15. The block starts
+        // at 2, so the check below does not fire on that same call (15 / 2 == 7).
         if (bannerCounter == oneVarSInApp)
         {
             StartCoroutine(startInApp());

@@ -175,7 +175,7 @@ public partial class Camera_Script : MonoBehaviour
 			Screen.SetResolution(dispalyResolution.width,dispalyResolution.height,true);
 			fullScreenMode = false;
 		}
-		lastDeviceOrientation = (DeviceOrientation)(Screen.width / Screen.height);
+		lastDeviceOrientation = Screen.width > Screen.height ? DeviceOrientation.LandscapeLeft : DeviceOrientation.Portrait;
 	}
 
 	/// <summary>
@@ -195,7 +195,7 @@ public partial class Camera_Script : MonoBehaviour
 		}
 		if (!SystemInfo.supportsImageEffects) Debug.Log("Image effects not supported");
 		if (!SystemInfo.supportsRenderTextures) Debug.Log("Render textures not supported");
-		osType = "android";
+		osType = Application.platform == RuntimePlatform.IPhonePlayer ? "ios" : Application.platform == RuntimePlatform.Android ? "android" : "desktop";
 		// The drag threshold scales with the canvas, so at scaleFactor 1.5 a touch must move 75
 		// pixels before it counts as a drag and not a tap.
 		EventSystem.pixelDragThreshold = (int)(50 * menuSystemsCanvas.scaleFactor);

@@ -14,7 +14,7 @@ public partial class Camera_Script : MonoBehaviour {
 		
 		// Progress ranges from 0 to 1 and is shown as a whole percentage.
 		if (loading == true)
-			(loadingSceneText.GetComponent(typeof(Text)) as Text).text = string.Format(loadingText + " {0:###} {1}", levelLoaded.progress * 100, "%");
+			(loadingSceneText.GetComponent(typeof(Text)) as Text).text = string.Format(loadingText + " {0:0} {1}", levelLoaded.progress * 100, "%");
 		
 		
 		
@@ -313,6 +313,8 @@ public partial class Camera_Script : MonoBehaviour {
 						(GameObject.Find("RelativeCenterObj")).transform.position = (GameObject.Find("DummyCenterObj")).transform.position;
 						centerToRelativeCenterObj();
 						cameraPosZ = Camera.main.transform.position.z; //camera z position has changed with zoom
+						isPanning = false;
+						isZooming = false;
 						
 						}
 						
@@ -381,9 +383,9 @@ public partial class Camera_Script : MonoBehaviour {
 				//#####################
 				//DOUBLE TAPS DETECTION
 				
-				if (Input.touchCount == 1){ //if only one touch began, we can count tap increase
+				if (Input.touchCount == 1 && panCameraTouch == false){ //if only one touch began, we can count tap increase
 					
-					// Only an Ended phase counts as a tap, and never during rotation. The first
+					// Only an Ended phase counts as a tap, and never during rotation or a pan. The first
 					// tap stores the time that the double-tap window is measured from.
 					if (Input.GetTouch(0).phase == TouchPhase.Ended && ObjRotation_Script.isRotating == false) {
 					

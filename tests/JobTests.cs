@@ -157,6 +157,9 @@ public class JobTests
         host.Run("toggle \"Group Muscles Toggle\" off");
         Assert.False(App.Shown("Mus_M101") || App.Shown("Group Muscles Pins Toggle") || App.Shown("musclesLayerLessButton"));
         Assert.True(App.Shown("Ske_M2"));
+        float z = Camera.main.transform.position.z;
+        host.Run("call centerView", "frames 30");
+        Assert.True(Camera.main.transform.position.z > z, "framed without the hidden muscles");
         host.Run("toggle \"Group Muscles Toggle\" on");
         Assert.True(App.Shown("Mus_M101") && App.Shown("Group Muscles Pins Toggle") && App.Shown("musclesLayersModeButton"));
         host.Run("call hideFilterGroups", "call filterGroupsContainerPanel.destroyFilterGroups", "frames 1");
