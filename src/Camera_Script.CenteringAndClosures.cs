@@ -63,9 +63,9 @@ public partial class Camera_Script : MonoBehaviour {
     /// </summary>
     [System.Serializable]
     internal class FramePovClosure {
-        internal int first;
+        internal int povNumber;
 
-        internal int second;
+        internal int povButtonNumber;
 
         public FramePovClosure() {
         }
@@ -92,9 +92,9 @@ public partial class Camera_Script : MonoBehaviour {
 
         internal Camera_Script owner;
 
-        public ShowHideGroupAction(Camera_Script.GroupClosure a, Camera_Script p) {
-            this.closure = a;
-            this.owner = p;
+        public ShowHideGroupAction(Camera_Script.GroupClosure closure, Camera_Script owner) {
+            this.closure = closure;
+            this.owner = owner;
         }
 
         public void Invoke() {
@@ -112,9 +112,9 @@ public partial class Camera_Script : MonoBehaviour {
         /// The argument order here is owner, then closure, the reverse of ShowHideGroupAction and
         /// FramePovAction.
         /// </summary>
-        public ShowHideGroupPinsAction(Camera_Script a, Camera_Script.GroupPinsClosure p) {
-            this.owner = a;
-            this.closure = p;
+        public ShowHideGroupPinsAction(Camera_Script owner, Camera_Script.GroupPinsClosure closure) {
+            this.owner = owner;
+            this.closure = closure;
         }
 
         public void Invoke() {
@@ -128,13 +128,13 @@ public partial class Camera_Script : MonoBehaviour {
 
         internal Camera_Script owner;
 
-        public FramePovAction(Camera_Script.FramePovClosure a, Camera_Script p) {
-            this.closure = a;
-            this.owner = p;
+        public FramePovAction(Camera_Script.FramePovClosure closure, Camera_Script owner) {
+            this.closure = closure;
+            this.owner = owner;
         }
 
         public void Invoke() {
-            this.owner.FramePov(this.closure.first, this.closure.second);
+            this.owner.FramePov(this.closure.povNumber, this.closure.povButtonNumber);
         }
     }
 
@@ -144,9 +144,9 @@ public partial class Camera_Script : MonoBehaviour {
 
         internal Camera_Script.LoadSceneClosure closure;
 
-        public LoadSceneAction(Camera_Script a, Camera_Script.LoadSceneClosure p) {
-            this.owner = a;
-            this.closure = p;
+        public LoadSceneAction(Camera_Script owner, Camera_Script.LoadSceneClosure closure) {
+            this.owner = owner;
+            this.closure = closure;
         }
 
         public void Invoke() {

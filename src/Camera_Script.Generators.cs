@@ -77,28 +77,28 @@ public partial class Camera_Script : MonoBehaviour
 
     public virtual System.Collections.IEnumerator showScene(string sceneName)
     {
-        return new q(sceneName, this).GetEnumerator();
+        return new ShowSceneGenerator(sceneName, this).GetEnumerator();
     }
 
     [System.Serializable]
-    internal sealed partial class q : Boo.Lang.GenericGenerator<UnityEngine.YieldInstruction>
+    internal sealed partial class ShowSceneGenerator : Boo.Lang.GenericGenerator<UnityEngine.YieldInstruction>
     {
-        internal string bs;
-        internal Camera_Script bt;
+        internal string sceneName;
+        internal Camera_Script self;
 
-        public q(string sceneName, Camera_Script self_)
+        public ShowSceneGenerator(string sceneName, Camera_Script self_)
         {
-            bs = sceneName;
-            bt = self_;
+            this.sceneName = sceneName;
+            self = self_;
         }
 
         public override System.Collections.Generic.IEnumerator<UnityEngine.YieldInstruction> GetEnumerator()
         {
-            return new Camera_Script.q.r(bs, bt);
+            return new Camera_Script.ShowSceneGenerator.ShowSceneEnumerator(sceneName, self);
         }
 
         [System.Serializable]
-        internal sealed partial class r : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.YieldInstruction>, System.Collections.IEnumerator
+        internal sealed partial class ShowSceneEnumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.YieldInstruction>, System.Collections.IEnumerator
         {
             internal int bu;
             internal string bv;
@@ -120,17 +120,17 @@ public partial class Camera_Script : MonoBehaviour
             internal int cm;
             internal UnityEngine.Component[] cn;
             internal int co;
-            internal string cp;
-            internal Camera_Script cq;
+            internal string sceneName;
+            internal Camera_Script self;
 
             /// <summary>
             /// Stores only the scene name and owner; the remaining fields hold state kept across
             /// yields.
             /// </summary>
-            public r(string sceneName, Camera_Script self_)
+            public ShowSceneEnumerator(string sceneName, Camera_Script self_)
             {
-                cp = sceneName;
-                cq = self_;
+                this.sceneName = sceneName;
+                self = self_;
             }
 
             internal System.Collections.IEnumerator body;
@@ -139,7 +139,7 @@ public partial class Camera_Script : MonoBehaviour
             public override bool MoveNext()
             {
                 if (body == null)
-                    body = cq.loadRegionAfterPause(cp);
+                    body = self.loadRegionAfterPause(sceneName);
                 return body.MoveNext() && Yield(1, body.Current as UnityEngine.YieldInstruction);
             }
         }

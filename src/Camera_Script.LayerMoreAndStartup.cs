@@ -19,18 +19,17 @@ public partial class Camera_Script : MonoBehaviour
 	/// number at index 1.
 	/// </summary>
 	public virtual  void  musclesLayerMore (){
-		var TRUE = true;
 		musclesLayerMoreButton.GetComponent<Animator>().Play("Pressed", -1, 0f);
 		deselectAll();
 		var muscleID = new int();
 		var muscleLayer = new int();
 		var i = 0;
-		string theNameString = null;
-		var theID = new int();
+		string modelName = null;
+		var modelId = new int();
 		if ( musclesLayersMode == "singleLayer" )  {
 			// When the previous step went down a layer, the counter is raised once more first, so
 			// that moving up after moving down does not show the same layer again.
-			if ( singleLayerLess == TRUE )  {
+			if ( singleLayerLess == true )  {
 				currentMusclesLayer ++;
 			}
 			singleLayerMore=true;
@@ -44,12 +43,12 @@ public partial class Camera_Script : MonoBehaviour
 				muscleLayer = RuntimeServices.UnboxInt32(each[1]);
 				i  = 0;
 				for(i = 0;i<musclesModelsVisibleArray.Length;i++){
-					theNameString = musclesModelsVisibleArray[i].name;
+					modelName = musclesModelsVisibleArray[i].name;
 					// The ID is whatever follows the first five characters of the model name, so a
 					// five-character prefix followed by "12" gives 12. int.Parse throws if that
 					// remainder is not a plain number.
-					theID = int.Parse( theNameString.Substring(5,theNameString.Length-5) );
-					if ( theID == muscleID ) {
+					modelId = int.Parse( modelName.Substring(5,modelName.Length-5) );
+					if ( modelId == muscleID ) {
 						// The next layer is always currentMusclesLayer + 1. Its models are shown
 						// and every other muscle model is hidden, so only one layer is visible at
 						// a time.
@@ -60,7 +59,7 @@ public partial class Camera_Script : MonoBehaviour
 								// Each visible model pairs with a hidden model named "Mus_MH" +
 								// ID. Its collider follows the visibility of the pair, so only
 								// models of the shown layer can be picked.
-								if ( musclesModelsHiddenArray[i].name == "Mus_MH"+theID ) {
+								if ( musclesModelsHiddenArray[i].name == "Mus_MH"+modelId ) {
 									musclesModelsHiddenArray[i].GetComponent<Collider>().enabled = true;
 								}
 							}
@@ -68,7 +67,7 @@ public partial class Camera_Script : MonoBehaviour
 						else {
 							musclesModelsVisibleArray[i].SetActive(false);
 							for(i=0;i<musclesModelsHiddenArray.Length;i++){
-								if ( musclesModelsHiddenArray[i].name == "Mus_MH"+theID ) {
+								if ( musclesModelsHiddenArray[i].name == "Mus_MH"+modelId ) {
 									musclesModelsHiddenArray[i].GetComponent<Collider>().enabled = false;
 								}
 							}
@@ -87,9 +86,8 @@ public partial class Camera_Script : MonoBehaviour
 			// shown layer rather than one past it.
 			if ( currentMusclesLayer == maxMusclesLayer ) {
 				musclesLayerMoreButton.SetActive(false);
-				var alphaButton = 0.9f;
 				var buttonColor = musclesLayerMoreButton.GetComponent<Image>().color;
-				buttonColor.a= alphaButton;
+				buttonColor.a= 0.9f;
 				musclesLayerMoreButton.GetComponent<Image>().color = buttonColor;
 				currentMusclesLayer = maxMusclesLayer - 1;
 				singleLayerMore=false;
@@ -105,25 +103,24 @@ public partial class Camera_Script : MonoBehaviour
 				muscleLayer = RuntimeServices.UnboxInt32(each2[1]);
 				i  = 0;
 				for(i = 0;i<musclesModelsVisibleArray.Length;i++){
-					theNameString = musclesModelsVisibleArray[i].name;
-					theID = int.Parse( theNameString.Substring(5,theNameString.Length-5) );
+					modelName = musclesModelsVisibleArray[i].name;
+					modelId = int.Parse( modelName.Substring(5,modelName.Length-5) );
 					// In this mode models are only ever made visible, never hidden, so lower
 					// layers stay on screen as higher ones are added.
-					if ( theID == muscleID  &&  muscleLayer == (currentMusclesLayer+1) ) {
+					if ( modelId == muscleID  &&  muscleLayer == (currentMusclesLayer+1) ) {
 						muscleLayerFound=true;
-						var FALSE = false;
-						// Models the user hid by hand stay hidden while layers are added. FALSE is
-						// used here as a "found in the user-hidden list" flag.
+						var hiddenByUser = false;
+						// Models the user hid by hand stay hidden while layers are added.
 						if (hiddenByUserVisibleModelsArray.length > 0) {
-							for(var testi=0;testi<hiddenByUserVisibleModelsArray.length;testi++) {
-								if (object.Equals(musclesModelsVisibleArray[i].name, hiddenByUserVisibleModelsArray[testi])) {
-									FALSE = true;
+							for(var j=0;j<hiddenByUserVisibleModelsArray.length;j++) {
+								if (object.Equals(musclesModelsVisibleArray[i].name, hiddenByUserVisibleModelsArray[j])) {
+									hiddenByUser = true;
 								}
 							}
-							if ( FALSE == false ) {
+							if ( hiddenByUser == false ) {
 								musclesModelsVisibleArray[i].SetActive(true);
 								for(i=0;i<musclesModelsHiddenArray.Length;i++){
-									if ( musclesModelsHiddenArray[i].name == "Mus_MH"+theID ) {
+									if ( musclesModelsHiddenArray[i].name == "Mus_MH"+modelId ) {
 										musclesModelsHiddenArray[i].GetComponent<Collider>().enabled = true;
 									}
 								}
@@ -132,7 +129,7 @@ public partial class Camera_Script : MonoBehaviour
 						else {
 							musclesModelsVisibleArray[i].SetActive(true);
 							for(i=0;i<musclesModelsHiddenArray.Length;i++){
-								if ( musclesModelsHiddenArray[i].name == "Mus_MH"+theID ) {
+								if ( musclesModelsHiddenArray[i].name == "Mus_MH"+modelId ) {
 									musclesModelsHiddenArray[i].GetComponent<Collider>().enabled = true;
 								}
 							}
@@ -146,9 +143,8 @@ public partial class Camera_Script : MonoBehaviour
 			}
 			if ( currentMusclesLayer == maxMusclesLayer ) {
 				musclesLayerMoreButton.SetActive(false);
-				var alphaButton2 = 0.9f;
 				var buttonColor2 = musclesLayerMoreButton.GetComponent<Image>().color;
-				buttonColor2.a= alphaButton2;
+				buttonColor2.a= 0.9f;
 				musclesLayerMoreButton.GetComponent<Image>().color = buttonColor2;
 				// When every layer is shown and the user has hidden nothing, there is nothing for
 				// "unhide all" to restore, so it is disabled.
@@ -416,16 +412,15 @@ public partial class Camera_Script : MonoBehaviour
 	/// pixels at 432 dpi gives 2.5. On other devices it is the monitor height in pixels.
 	/// </summary>
 	public virtual void CalculateUiScale (){
-		var TRUE = true;
-		if(isTouchDevice == TRUE){
+		if(isTouchDevice == true){
 			if( Screen.width > Screen.height) {
-				screenSmallerSide = Screen.height * 1.0f;
+				screenSmallerSide = Screen.height;
 			}
 			else {
-				screenSmallerSide = Screen.width * 1.0f;
+				screenSmallerSide = Screen.width;
 			}
 			if( Screen.dpi > 0 ) {
-				deviceSmallerSide = screenSmallerSide/(Screen.dpi*1.0f);
+				deviceSmallerSide = screenSmallerSide/Screen.dpi;
 			}
 			else {
 				// When dpi is unknown, 72 is assumed here.
@@ -433,7 +428,7 @@ public partial class Camera_Script : MonoBehaviour
 			}
 		}
 		else {
-			screenSmallerSide = dispalyResolution.height *1.0f;
+			screenSmallerSide = dispalyResolution.height;
 			deviceSmallerSide = screenSmallerSide;
 		}
 	}

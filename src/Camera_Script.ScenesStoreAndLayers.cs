@@ -80,7 +80,7 @@ public partial class Camera_Script : MonoBehaviour
     public virtual void load_SystemsRows()
     {
         
-        int treeMinus = 0;
+        int scenePanelCount = 0;
 
         ArrayList systemsIdArrayList = groupsReadDB();
         
@@ -120,9 +120,9 @@ public partial class Camera_Script : MonoBehaviour
          	
          	UnityScript.Lang.Array scenesNameArray = new UnityScript.Lang.Array();
          	
-         	UnityScript.Lang.Array scenesIconArray = new UnityScript.Lang.Array();
+         	UnityScript.Lang.Array scenesLabelArray = new UnityScript.Lang.Array();
          	
-         	string scene_icon = null;         	
+         	string sceneLabel = null;         	
 						
 			
 			foreach(ArrayList row in scenesArrayList) {
@@ -133,61 +133,61 @@ public partial class Camera_Script : MonoBehaviour
 				// column 1, which is also the scene name passed to load_scene.
 				if (languageMain == "it") {
 				   
-				   scene_icon = Convert.ToString(row[2]);
+				   sceneLabel = Convert.ToString(row[2]);
 				   
 				   }
 				   
 				   else if (languageMain == "fr") {
 				   
-				   scene_icon = Convert.ToString(row[3]);
+				   sceneLabel = Convert.ToString(row[3]);
 				   
 				   }
 				   
 				   else if (languageMain == "de") {
 				   
-				   scene_icon = Convert.ToString(row[4]);
+				   sceneLabel = Convert.ToString(row[4]);
 				   
 				   }
 				   
 				   else if (languageMain == "jp") {
 				   
-				   scene_icon = Convert.ToString(row[5]);
+				   sceneLabel = Convert.ToString(row[5]);
 				   
 				   }
 				   
 				   else if (languageMain == "ko") {
 				   
-				   scene_icon = Convert.ToString(row[6]);
+				   sceneLabel = Convert.ToString(row[6]);
 				   
 				   }
 				   
 				   else if (languageMain == "zh") {
 				   
-				   scene_icon = Convert.ToString(row[7]);
+				   sceneLabel = Convert.ToString(row[7]);
 				   
 				   }
 				   
 				   else if (languageMain == "ru") {
 				   
-				   scene_icon = Convert.ToString(row[8]);
+				   sceneLabel = Convert.ToString(row[8]);
 				   
 				   }
 				   
 				   else if (languageMain == "es") {
 				   
-				   scene_icon = Convert.ToString(row[9]);
+				   sceneLabel = Convert.ToString(row[9]);
 				   
 				   }
 				   
 				   else if (languageMain == "pt") {
 				   
-				   scene_icon = Convert.ToString(row[10]);
+				   sceneLabel = Convert.ToString(row[10]);
 				   
 				   }
 				   
 				   else {
 				   
-				   scene_icon = Convert.ToString(row[1]);
+				   sceneLabel = Convert.ToString(row[1]);
 				   
 				   }
 				   
@@ -197,17 +197,17 @@ public partial class Camera_Script : MonoBehaviour
 				
 				scenesNameArray.Add(scene_name);
 				
-				scenesIconArray.Add(scene_icon);
+				scenesLabelArray.Add(sceneLabel);
 
 				}
 
 
             // Add Scenes Buttons
-            for (var aolCounter = 0; aolCounter < scenesNameArray.length; aolCounter++) {
+            for (var sceneIndex = 0; sceneIndex < scenesNameArray.length; sceneIndex++) {
                 
-            	int tempSceneId = Boo.Lang.Runtime.RuntimeServices.UnboxInt32(scenesIdArray[aolCounter]);
+            	int tempSceneId = Boo.Lang.Runtime.RuntimeServices.UnboxInt32(scenesIdArray[sceneIndex]);
 				
-				string tempSceneName = Convert.ToString(scenesNameArray[aolCounter]);
+				string tempSceneName = Convert.ToString(scenesNameArray[sceneIndex]);
 				
 				//Instantiate Scene Panel	
 				GameObject scenePanelInstance = (GameObject) Instantiate(scenePanel);
@@ -215,14 +215,14 @@ public partial class Camera_Script : MonoBehaviour
 				//SetParent Scene Panel
 				scenePanelInstance.transform.SetParent(systemsPanel.transform, false);
 				
-				((Text)sceneButtonText.GetComponent(typeof(Text))).text = Convert.ToString(scenesIconArray[aolCounter]);
+				((Text)sceneButtonText.GetComponent(typeof(Text))).text = Convert.ToString(scenesLabelArray[sceneIndex]);
 				
 				//Instantiate Scene Button
 				GameObject btnTemplateObject = (GameObject) Instantiate(sceneButton);
 				
                 
                 //Change the name of Scene Panel
-                scenePanelInstance.name = "Scene Panel " + treeMinus;
+                scenePanelInstance.name = "Scene Panel " + scenePanelCount;
                 
                 //Initialize the SceneButton Component
                 Button btnTemplate = (Button) btnTemplateObject.GetComponent(typeof(Button));
@@ -250,7 +250,7 @@ public partial class Camera_Script : MonoBehaviour
                 }
                 
                 
-                treeMinus = treeMinus + 1;                
+                scenePanelCount = scenePanelCount + 1;                
             }
         }
     }
@@ -435,20 +435,20 @@ public partial class Camera_Script : MonoBehaviour
     public virtual void showInAppBannerAuto()
     {
         
-        int oneVarSInApp = 5;
+        int bannerFirstCount = 5;
         
-        int twelveVarSInApp = 15;
+        int bannerRepeatCount = 15;
 
         // At the fifth interaction the banner opens and the counter jumps to 15. The block starts
         // at 2, so the check below does not fire on that same call (15 / 2 == 7).
-        if (bannerCounter == oneVarSInApp)
+        if (bannerCounter == bannerFirstCount)
         {
             StartCoroutine(startInApp());
-            bannerCounter = twelveVarSInApp;
+            bannerCounter = bannerRepeatCount;
         }
 
         //Show Store "Pop-Up" every 15 Menu Interactions after closed manually
-        if (bannerCounter / bannerCounterBlock == twelveVarSInApp)
+        if (bannerCounter / bannerCounterBlock == bannerRepeatCount)
         {
             bannerCounterBlock = bannerCounterBlock + 1;
             StartCoroutine(startInApp());
@@ -463,7 +463,6 @@ public partial class Camera_Script : MonoBehaviour
         sceneId = scId;
         scene = sceneName;
         
-        bool activeVar = true;
 
         // Same free scene list as the lock overlay in load_SystemsRows; a paid scene opens the
         // purchase banner instead of loading. Reselecting the current scene skips this check.
@@ -540,7 +539,7 @@ public partial class Camera_Script : MonoBehaviour
             showMenu3D();
             
             //Show the Central Reference Point GameObject
-            centerObj.SetActive(activeVar);
+            centerObj.SetActive(true);
             
             }
             
@@ -563,8 +562,8 @@ public partial class Camera_Script : MonoBehaviour
 				int id;
                 int layer;
                 int i;
-                string name;
-                int position;
+                string modelName;
+                int modelId;
                 
 				foreach(ArrayList row in musclesLayersArrayList) {
                 
@@ -575,14 +574,14 @@ public partial class Camera_Script : MonoBehaviour
 					
 					for (i = 0; i < musclesModelsVisibleArray.Length; i++) {
                     
-                        name = Convert.ToString(musclesModelsVisibleArray[i].name);
+                        modelName = musclesModelsVisibleArray[i].name;
                         
                         // The digits after the first five characters of the model name are parsed
                         // as the row id; a name shorter than five characters or with a non-numeric
                         // tail throws here.
-                        position = Int32.Parse(name.Substring(5, name.Length - 5));
+                        modelId = Int32.Parse(modelName.Substring(5, modelName.Length - 5));
                         
-                        if (position == id) {
+                        if (modelId == id) {
                         
                             musclesModelsVisibleArray[i].SetActive(true);
                             
@@ -590,7 +589,7 @@ public partial class Camera_Script : MonoBehaviour
                             // array length and the outer loop over visible models stops early for
                             // this row.
                             for (i = 0; i < musclesModelsHiddenArray.Length; i++) {
-                            if (musclesModelsHiddenArray[i].name == "Mus_MH" + position) {
+                            if (musclesModelsHiddenArray[i].name == "Mus_MH" + modelId) {
                                 musclesModelsHiddenArray[i].GetComponent<Collider>().enabled = true;
                             }
                             }
@@ -668,16 +667,15 @@ public partial class Camera_Script : MonoBehaviour
     public virtual void musclesLayerLess()
     {
         
-        bool activeVar = true;
         
         ((Animator)musclesLayerLessButton.GetComponent(typeof(Animator))).Play("Pressed", -1, 0);
         
         deselectAll();
 
-        if (((Selectable)unhideAllButton.GetComponent(typeof(Button))).interactable != activeVar)
+        if (((Selectable)unhideAllButton.GetComponent(typeof(Button))).interactable != true)
         {
-            ((Selectable)unhideAllButton.GetComponent(typeof(Button))).interactable = activeVar;
-            ((Selectable)unhideAllButtonText.GetComponent(typeof(Button))).interactable = activeVar;
+            ((Selectable)unhideAllButton.GetComponent(typeof(Button))).interactable = true;
+            ((Selectable)unhideAllButtonText.GetComponent(typeof(Button))).interactable = true;
         }
 
 
@@ -686,7 +684,7 @@ public partial class Camera_Script : MonoBehaviour
             
             // After a step up, currentMusclesLayer points one above the layer on screen, so it is
             // lowered once more before the scan to keep single mode showing the next layer down.
-            if (singleLayerMore == activeVar) {
+            if (singleLayerMore == true) {
                 
                 currentMusclesLayer = currentMusclesLayer - 1;
             
@@ -703,8 +701,8 @@ public partial class Camera_Script : MonoBehaviour
 			int id;
             int layer;
             int i;
-            string name;
-            int position;
+            string modelName;
+            int modelId;
                 
 				foreach(ArrayList row in musclesLayersArrayList) {
                 
@@ -714,11 +712,11 @@ public partial class Camera_Script : MonoBehaviour
 				
                     for (i = 0; i < musclesModelsVisibleArray.Length; i++) {                    	
                     
-                        name = Convert.ToString(musclesModelsVisibleArray[i].name);
+                        modelName = musclesModelsVisibleArray[i].name;
                         
-                        position = Int32.Parse(name.Substring(5, name.Length - 5));
+                        modelId = Int32.Parse(modelName.Substring(5, modelName.Length - 5));
 
-                            if (position == id) {
+                            if (modelId == id) {
                                 if (layer != currentMusclesLayer)
                                 {
 
@@ -731,7 +729,7 @@ public partial class Camera_Script : MonoBehaviour
                                         // the outer scan ends for this database row; later visible
                                         // models with the same id are not reached.
                                         for (i = 0; i < musclesModelsHiddenArray.Length; i++) {
-                                            if (musclesModelsHiddenArray[i].name == "Mus_MH" + position) {
+                                            if (musclesModelsHiddenArray[i].name == "Mus_MH" + modelId) {
                                                 musclesModelsHiddenArray[i].GetComponent<Collider>().enabled = false;
                                             }
                                         }
@@ -746,7 +744,7 @@ public partial class Camera_Script : MonoBehaviour
                                     // Same reuse of i: once the matching collider is enabled, the
                                     // outer scan over visible models ends for this row.
                                     for (i = 0; i < musclesModelsHiddenArray.Length; i++) {
-                                        if (musclesModelsHiddenArray[i].name == "Mus_MH" + position) {
+                                        if (musclesModelsHiddenArray[i].name == "Mus_MH" + modelId) {
                                             musclesModelsHiddenArray[i].GetComponent<Collider>().enabled = true;
                                         }
                                     }
@@ -809,8 +807,8 @@ public partial class Camera_Script : MonoBehaviour
 				int id;
                 int layer;
                 int i;
-                string name;
-                int position;
+                string modelName;
+                int modelId;
                 
 				foreach(ArrayList row in musclesLayersArrayList) {
                 
@@ -820,12 +818,12 @@ public partial class Camera_Script : MonoBehaviour
 				
                     for (i = 0; i < musclesModelsVisibleArray.Length; i++) {
                     
-                        name = Convert.ToString(musclesModelsVisibleArray[i].name);
+                        modelName = musclesModelsVisibleArray[i].name;
                         
-                        position = Int32.Parse(name.Substring(5, name.Length - 5));
+                        modelId = Int32.Parse(modelName.Substring(5, modelName.Length - 5));
 
                             // Make More MusLayers Invisible
-                            if (position == id) {
+                            if (modelId == id) {
                                 if (layer > currentMusclesLayer)
                                 {
 
@@ -837,7 +835,7 @@ public partial class Camera_Script : MonoBehaviour
                                         // Reusing i ends the outer scan after the first matching
                                         // model is hidden for this row.
                                         for (i = 0; i < musclesModelsHiddenArray.Length; i++) {
-                                            if (musclesModelsHiddenArray[i].name == "Mus_MH" + position) {
+                                            if (musclesModelsHiddenArray[i].name == "Mus_MH" + modelId) {
                                                 musclesModelsHiddenArray[i].GetComponent<Collider>().enabled = false;
                                             }
                                         }
