@@ -8,9 +8,6 @@ public partial class Camera_Script : MonoBehaviour
 {
     public virtual void FrameItem()
     {
-        // dx stands for true throughout this method. The comparisons and assignments with dx are
-        // plain boolean checks and sets.
-        bool dx = true;
 
         enableAllPovButtons();
 
@@ -19,7 +16,7 @@ public partial class Camera_Script : MonoBehaviour
 
         // Only a selected item that is not already solo is framed. A second double tap while
         // soloed falls through to the pin branch, and does nothing unless a pin is selected.
-        if (itemSelected == dx && !itemSolo)
+        if (itemSelected == true && !itemSolo)
         {
             ((UnityEngine.UI.Button)filterButton.GetComponent(typeof(UnityEngine.UI.Button))).interactable = false;
 
@@ -251,120 +248,120 @@ public partial class Camera_Script : MonoBehaviour
 
             // Enable tool buttons and colliders of displayed pins
 
-            if (modelGroupId == 1 || pinsBonesToggleIsOn == dx)
+            if (modelGroupId == 1 || pinsBonesToggleIsOn == true)
             {
                 // Switching the group pin toggle on may fire its listener and change
                 // pinsBonesToggleIsOn before the snapshot further down. The saved "last" value can
                 // therefore differ from the state before framing.
-                if (!pinsBonesToggleIsOn) ((UnityEngine.UI.Toggle)groupBonesPinsToggle.GetComponent(typeof(UnityEngine.UI.Toggle))).isOn = dx;
+                if (!pinsBonesToggleIsOn) ((UnityEngine.UI.Toggle)groupBonesPinsToggle.GetComponent(typeof(UnityEngine.UI.Toggle))).isOn = true;
 
                 i = 0;
 
                 while (i < pinsBonesArray.Length)
                 {
-                    pinsBonesArray[i].SetActive(dx);
+                    pinsBonesArray[i].SetActive(true);
 
                     // Each pin array is indexed in parallel with its disc array. The disc array
                     // must be at least as long, or the loop throws.
-                    pinsBonesDiscArray[i].GetComponent<Collider>().enabled = dx;
+                    pinsBonesDiscArray[i].GetComponent<Collider>().enabled = true;
 
                     if (pinsBonesArray[i].activeInHierarchy)
                     {
-                        ((UnityEngine.UI.Button)pinsButton.GetComponent(typeof(UnityEngine.UI.Button))).interactable = dx;
+                        ((UnityEngine.UI.Button)pinsButton.GetComponent(typeof(UnityEngine.UI.Button))).interactable = true;
 
-                        ((UnityEngine.UI.Button)pinsButtonText.GetComponent(typeof(UnityEngine.UI.Button))).interactable = dx;
+                        ((UnityEngine.UI.Button)pinsButtonText.GetComponent(typeof(UnityEngine.UI.Button))).interactable = true;
                     }
 
                     i++;
                 }
             }
 
-            if (modelGroupId == 2 || pinsMusclesToggleIsOn == dx)
+            if (modelGroupId == 2 || pinsMusclesToggleIsOn == true)
             {
-                if (!pinsMusclesToggleIsOn) ((UnityEngine.UI.Toggle)groupMusclesPinsToggle.GetComponent(typeof(UnityEngine.UI.Toggle))).isOn = dx;
+                if (!pinsMusclesToggleIsOn) ((UnityEngine.UI.Toggle)groupMusclesPinsToggle.GetComponent(typeof(UnityEngine.UI.Toggle))).isOn = true;
 
                 i = 0;
 
                 while (i < pinsMusclesArray.Length)
                 {
-                    pinsMusclesArray[i].SetActive(dx);
+                    pinsMusclesArray[i].SetActive(true);
 
-                    pinsMusclesDiscArray[i].GetComponent<Collider>().enabled = dx;
+                    pinsMusclesDiscArray[i].GetComponent<Collider>().enabled = true;
 
                     if (pinsMusclesArray[i].activeInHierarchy)
                     {
-                        ((UnityEngine.UI.Button)pinsButton.GetComponent(typeof(UnityEngine.UI.Button))).interactable = dx;
+                        ((UnityEngine.UI.Button)pinsButton.GetComponent(typeof(UnityEngine.UI.Button))).interactable = true;
 
-                        ((UnityEngine.UI.Button)pinsButtonText.GetComponent(typeof(UnityEngine.UI.Button))).interactable = dx;
+                        ((UnityEngine.UI.Button)pinsButtonText.GetComponent(typeof(UnityEngine.UI.Button))).interactable = true;
                     }
 
                     i++;
                 }
             }
 
-            if (modelGroupId == 6 || pinsNervesToggleIsOn == dx)
+            if (modelGroupId == 6 || pinsNervesToggleIsOn == true)
             {
-                if (!pinsNervesToggleIsOn) ((UnityEngine.UI.Toggle)groupNervesPinsToggle.GetComponent(typeof(UnityEngine.UI.Toggle))).isOn = dx;
+                if (!pinsNervesToggleIsOn) ((UnityEngine.UI.Toggle)groupNervesPinsToggle.GetComponent(typeof(UnityEngine.UI.Toggle))).isOn = true;
 
                 i = 0;
 
                 while (i < pinsNervesArray.Length)
                 {
-                    pinsNervesArray[i].SetActive(dx);
+                    pinsNervesArray[i].SetActive(true);
 
-                    pinsNervesDiscArray[i].GetComponent<Collider>().enabled = dx;
+                    pinsNervesDiscArray[i].GetComponent<Collider>().enabled = true;
 
                     if (pinsNervesArray[i].activeInHierarchy)
                     {
-                        ((UnityEngine.UI.Button)pinsButton.GetComponent(typeof(UnityEngine.UI.Button))).interactable = dx;
+                        ((UnityEngine.UI.Button)pinsButton.GetComponent(typeof(UnityEngine.UI.Button))).interactable = true;
 
-                        ((UnityEngine.UI.Button)pinsButtonText.GetComponent(typeof(UnityEngine.UI.Button))).interactable = dx;
+                        ((UnityEngine.UI.Button)pinsButtonText.GetComponent(typeof(UnityEngine.UI.Button))).interactable = true;
                     }
 
                     i++;
                 }
             }
 
-            if (modelGroupId == 4 || pinsVeinsToggleIsOn == dx)
+            if (modelGroupId == 4 || pinsVeinsToggleIsOn == true)
             {
-                if (!pinsVeinsToggleIsOn) ((UnityEngine.UI.Toggle)groupVeinsPinsToggle.GetComponent(typeof(UnityEngine.UI.Toggle))).isOn = dx;
+                if (!pinsVeinsToggleIsOn) ((UnityEngine.UI.Toggle)groupVeinsPinsToggle.GetComponent(typeof(UnityEngine.UI.Toggle))).isOn = true;
 
                 i = 0;
 
                 while (i < pinsVeinsArray.Length)
                 {
-                    pinsVeinsArray[i].SetActive(dx);
+                    pinsVeinsArray[i].SetActive(true);
 
-                    pinsVeinsDiscArray[i].GetComponent<Collider>().enabled = dx;
+                    pinsVeinsDiscArray[i].GetComponent<Collider>().enabled = true;
 
                     if (pinsVeinsArray[i].activeInHierarchy)
                     {
-                        ((UnityEngine.UI.Button)pinsButton.GetComponent(typeof(UnityEngine.UI.Button))).interactable = dx;
+                        ((UnityEngine.UI.Button)pinsButton.GetComponent(typeof(UnityEngine.UI.Button))).interactable = true;
 
-                        ((UnityEngine.UI.Button)pinsButtonText.GetComponent(typeof(UnityEngine.UI.Button))).interactable = dx;
+                        ((UnityEngine.UI.Button)pinsButtonText.GetComponent(typeof(UnityEngine.UI.Button))).interactable = true;
                     }
 
                     i++;
                 }
             }
 
-            if (modelGroupId == 5 || pinsArteriesToggleIsOn == dx)
+            if (modelGroupId == 5 || pinsArteriesToggleIsOn == true)
             {
-                if (!pinsArteriesToggleIsOn) ((UnityEngine.UI.Toggle)groupArteriesPinsToggle.GetComponent(typeof(UnityEngine.UI.Toggle))).isOn = dx;
+                if (!pinsArteriesToggleIsOn) ((UnityEngine.UI.Toggle)groupArteriesPinsToggle.GetComponent(typeof(UnityEngine.UI.Toggle))).isOn = true;
 
                 i = 0;
 
                 while (i < pinsArteriesArray.Length)
                 {
-                    pinsArteriesArray[i].SetActive(dx);
+                    pinsArteriesArray[i].SetActive(true);
 
-                    pinsArteriesDiscArray[i].GetComponent<Collider>().enabled = dx;
+                    pinsArteriesDiscArray[i].GetComponent<Collider>().enabled = true;
 
                     if (pinsArteriesArray[i].activeInHierarchy)
                     {
-                        ((UnityEngine.UI.Button)pinsButton.GetComponent(typeof(UnityEngine.UI.Button))).interactable = dx;
+                        ((UnityEngine.UI.Button)pinsButton.GetComponent(typeof(UnityEngine.UI.Button))).interactable = true;
 
-                        ((UnityEngine.UI.Button)pinsButtonText.GetComponent(typeof(UnityEngine.UI.Button))).interactable = dx;
+                        ((UnityEngine.UI.Button)pinsButtonText.GetComponent(typeof(UnityEngine.UI.Button))).interactable = true;
                     }
 
                     i++;
@@ -409,7 +406,7 @@ public partial class Camera_Script : MonoBehaviour
 
         // Frame the pin with double clicks
 
-        if (pinSelected == dx)
+        if (pinSelected == true)
         {
             // A pin has no renderer bounds to use, so a fixed 1.4-unit cube around the origin is
             // framed. The pin branch does not set itemSolo, change buttons or save toggles, so
@@ -443,13 +440,12 @@ public partial class Camera_Script : MonoBehaviour
     public virtual void back()
     {
         ((Animator)backButton.GetComponent(typeof(Animator))).Play("Pressed", -1, 0f);
-        bool cv = true;
 
         // Enable colliders
 
         if (hiddenByUserVisibleModelsArray.length > 0)
         {
-            bool isColliderVisibleModel = false;
+            bool hiddenByUser = false;
 
             int i = default(int);
 
@@ -459,7 +455,7 @@ public partial class Camera_Script : MonoBehaviour
 
             int modelId = default(int);
 
-            if (bonesToggleIsOn == cv)
+            if (bonesToggleIsOn == true)
             {
                 i = 0;
 
@@ -472,12 +468,12 @@ public partial class Camera_Script : MonoBehaviour
                         // The scan does not stop at the first match. It only sets the flag, and
                         // the flag is reset after each model, so one match anywhere in the list
                         // leaves that model inactive.
-                        if (RuntimeServices.EqualityOperator(bonesModelsVisibleArray[i].name, hiddenByUserVisibleModelsArray[j])) isColliderVisibleModel = true;
+                        if (RuntimeServices.EqualityOperator(bonesModelsVisibleArray[i].name, hiddenByUserVisibleModelsArray[j])) hiddenByUser = true;
 
                         j++;
                     }
 
-                    if (!isColliderVisibleModel)
+                    if (!hiddenByUser)
                     {
                         bonesModelsVisibleArray[i].SetActive(true);
 
@@ -492,13 +488,13 @@ public partial class Camera_Script : MonoBehaviour
                         GameObject.Find("Ske_MH" + modelId).GetComponent<Collider>().enabled = true;
                     }
 
-                    isColliderVisibleModel = false;
+                    hiddenByUser = false;
 
                     i++;
                 }
             }
 
-            if (musclesToggleIsOn == cv)
+            if (musclesToggleIsOn == true)
             {
                 i = 0;
 
@@ -508,12 +504,12 @@ public partial class Camera_Script : MonoBehaviour
 
                     while (j < hiddenByUserVisibleModelsArray.length)
                     {
-                        if (RuntimeServices.EqualityOperator(musclesModelsVisibleArray[i].name, hiddenByUserVisibleModelsArray[j])) isColliderVisibleModel = true;
+                        if (RuntimeServices.EqualityOperator(musclesModelsVisibleArray[i].name, hiddenByUserVisibleModelsArray[j])) hiddenByUser = true;
 
                         j++;
                     }
 
-                    if (!isColliderVisibleModel)
+                    if (!hiddenByUser)
                     {
                         musclesModelsVisibleArray[i].SetActive(true);
 
@@ -524,13 +520,13 @@ public partial class Camera_Script : MonoBehaviour
                         GameObject.Find("Mus_MH" + modelId).GetComponent<Collider>().enabled = true;
                     }
 
-                    isColliderVisibleModel = false;
+                    hiddenByUser = false;
 
                     i++;
                 }
             }
 
-            if (nervesToggleIsOn == cv)
+            if (nervesToggleIsOn == true)
             {
                 i = 0;
 
@@ -540,12 +536,12 @@ public partial class Camera_Script : MonoBehaviour
 
                     while (j < hiddenByUserVisibleModelsArray.length)
                     {
-                        if (RuntimeServices.EqualityOperator(nervesModelsVisibleArray[i].name, hiddenByUserVisibleModelsArray[j])) isColliderVisibleModel = true;
+                        if (RuntimeServices.EqualityOperator(nervesModelsVisibleArray[i].name, hiddenByUserVisibleModelsArray[j])) hiddenByUser = true;
 
                         j++;
                     }
 
-                    if (!isColliderVisibleModel)
+                    if (!hiddenByUser)
                     {
                         nervesModelsVisibleArray[i].SetActive(true);
 
@@ -556,13 +552,13 @@ public partial class Camera_Script : MonoBehaviour
                         GameObject.Find("Ner_MH" + modelId).GetComponent<Collider>().enabled = true;
                     }
 
-                    isColliderVisibleModel = false;
+                    hiddenByUser = false;
 
                     i++;
                 }
             }
 
-            if (veinsToggleIsOn == cv)
+            if (veinsToggleIsOn == true)
             {
                 i = 0;
 
@@ -572,12 +568,12 @@ public partial class Camera_Script : MonoBehaviour
 
                     while (j < hiddenByUserVisibleModelsArray.length)
                     {
-                        if (RuntimeServices.EqualityOperator(veinsModelsVisibleArray[i].name, hiddenByUserVisibleModelsArray[j])) isColliderVisibleModel = true;
+                        if (RuntimeServices.EqualityOperator(veinsModelsVisibleArray[i].name, hiddenByUserVisibleModelsArray[j])) hiddenByUser = true;
 
                         j++;
                     }
 
-                    if (!isColliderVisibleModel)
+                    if (!hiddenByUser)
                     {
                         veinsModelsVisibleArray[i].SetActive(true);
 
@@ -588,13 +584,13 @@ public partial class Camera_Script : MonoBehaviour
                         GameObject.Find("Vei_MH" + modelId).GetComponent<Collider>().enabled = true;
                     }
 
-                    isColliderVisibleModel = false;
+                    hiddenByUser = false;
 
                     i++;
                 }
             }
 
-            if (arteriesToggleIsOn == cv)
+            if (arteriesToggleIsOn == true)
             {
                 i = 0;
 
@@ -604,12 +600,12 @@ public partial class Camera_Script : MonoBehaviour
 
                     while (j < hiddenByUserVisibleModelsArray.length)
                     {
-                        if (RuntimeServices.EqualityOperator(arteriesModelsVisibleArray[i].name, hiddenByUserVisibleModelsArray[j])) isColliderVisibleModel = true;
+                        if (RuntimeServices.EqualityOperator(arteriesModelsVisibleArray[i].name, hiddenByUserVisibleModelsArray[j])) hiddenByUser = true;
 
                         j++;
                     }
 
-                    if (!isColliderVisibleModel)
+                    if (!hiddenByUser)
                     {
                         arteriesModelsVisibleArray[i].SetActive(true);
 
@@ -620,7 +616,7 @@ public partial class Camera_Script : MonoBehaviour
                         GameObject.Find("Art_MH" + modelId).GetComponent<Collider>().enabled = true;
                     }
 
-                    isColliderVisibleModel = false;
+                    hiddenByUser = false;
 
                     i++;
                 }
@@ -826,7 +822,7 @@ public partial class Camera_Script : MonoBehaviour
 
         // Restore the muscles layer visibility
 
-        if (muscles_group == cv)
+        if (muscles_group == true)
         {
             // Restoring the muscle layers means resetting to the top layer, then stepping down
             // musclesLayerLevel times. This replays the user's depth instead of jumping to it
@@ -855,11 +851,11 @@ public partial class Camera_Script : MonoBehaviour
 
         // Enable and hide button 'Pins'
 
-        if ((bones_group == cv && pinsBonesArray.Length > 0) || 
-            (muscles_group == cv && pinsMusclesArray.Length > 0) || 
-            (nerves_group == cv && pinsNervesArray.Length > 0) || 
-            (veins_group == cv && pinsVeinsArray.Length > 0) || 
-            (arteries_group == cv && pinsArteriesArray.Length > 0))
+        if ((bones_group == true && pinsBonesArray.Length > 0) || 
+            (muscles_group == true && pinsMusclesArray.Length > 0) || 
+            (nerves_group == true && pinsNervesArray.Length > 0) || 
+            (veins_group == true && pinsVeinsArray.Length > 0) || 
+            (arteries_group == true && pinsArteriesArray.Length > 0))
         {
             ((UnityEngine.UI.Button)pinsButton.GetComponent(typeof(UnityEngine.UI.Button))).interactable = true;
 
@@ -964,19 +960,16 @@ public partial class Camera_Script : MonoBehaviour
 
         centerToRelativeCenterObj();
 
-        float tempXPos = Camera.main.transform.position.x;
         Vector3 tempXPosVector = GameObject.Find("DummyCenterObj").transform.position;
-        tempXPosVector.x = tempXPos;
+        tempXPosVector.x = Camera.main.transform.position.x;
         GameObject.Find("DummyCenterObj").transform.position = tempXPosVector;
 
-        float tempYPos = Camera.main.transform.position.y;
         Vector3 tempYPosVector = GameObject.Find("DummyCenterObj").transform.position;
-        tempYPosVector.y = tempYPos;
+        tempYPosVector.y = Camera.main.transform.position.y;
         GameObject.Find("DummyCenterObj").transform.position = tempYPosVector;
 
-        int tempZPos = 0;
         Vector3 tempZPosVector = GameObject.Find("DummyCenterObj").transform.position;
-        tempZPosVector.z = tempZPos;
+        tempZPosVector.z = 0;
         GameObject.Find("DummyCenterObj").transform.position = tempZPosVector;
 
         // cameraStartPos is stored again after framing. In regions mode it is the framed position;

@@ -7,12 +7,10 @@ public partial class Camera_Script : MonoBehaviour
 {
 		public virtual void hideDetailsPanel()
 		{
-				// local_0 is always true, so each comparison with it is just a test of the flag.
-				bool local_0 = true;
-				if (detailsPanelIsOpen == local_0) {
+				if (detailsPanelIsOpen == true) {
 					detailsPanel.SetActive(false);
 					expandDetailsButton.SetActive(false);
-					(((RectTransform)(expandDetailsButton.GetComponent(typeof(RectTransform)))) as RectTransform).anchoredPosition = new Vector2(0, -25 * menuSystemsCanvas.scaleFactor);
+					((RectTransform)(expandDetailsButton.GetComponent(typeof(RectTransform)))).anchoredPosition = new Vector2(0, -25 * menuSystemsCanvas.scaleFactor);
 					// The animation timer and the open flag are reset together so a later open
 					// starts its animation from zero.
 					detailsPanelAniTime = 0;
@@ -28,31 +26,29 @@ public partial class Camera_Script : MonoBehaviour
 		/// </summary>
 		public virtual void showHideMusclesDetailsPanel()
 		{
-				bool local_0 = true;
-				if (musclesDetailsPanelIsOpen == local_0) {
+				if (musclesDetailsPanelIsOpen == true) {
 					musclesDetailsPanelAniTime = 0;
 					openMusclesDetailsPanel = false;
 					closeMusclesDetailsPanel = true;
 					musclesDetailsPanelIsOpen = false;
-					(((Image)(expandDetailsButton.GetComponent(typeof(Image)))) as Image).sprite = Resources.Load("UI/UI Textures/FreccettaOpen", typeof(Sprite)) as Sprite;
-					(((Text)(((Component)(expandDetailsButtonText)).GetComponent(typeof(Text)))) as Text).text = expandDetailsButtonOpenLocalText;
+					((Image)(expandDetailsButton.GetComponent(typeof(Image)))).sprite = Resources.Load("UI/UI Textures/FreccettaOpen", typeof(Sprite)) as Sprite;
+					((Text)(expandDetailsButtonText.GetComponent(typeof(Text)))).text = expandDetailsButtonOpenLocalText;
 				}
 				else {
 					musclesDetailsPanelAniTime = 0;
 					closeMusclesDetailsPanel = false;
 					openMusclesDetailsPanel = true;
 					musclesDetailsPanelIsOpen = true;
-					(((Image)(expandDetailsButton.GetComponent(typeof(Image)))) as Image).sprite = Resources.Load("UI/UI Textures/FreccettaClose", typeof(Sprite)) as Sprite;
-					(((Text)(((Component)(expandDetailsButtonText)).GetComponent(typeof(Text)))) as Text).text = expandDetailsButtonCloseLocalText;
+					((Image)(expandDetailsButton.GetComponent(typeof(Image)))).sprite = Resources.Load("UI/UI Textures/FreccettaClose", typeof(Sprite)) as Sprite;
+					((Text)(expandDetailsButtonText.GetComponent(typeof(Text)))).text = expandDetailsButtonCloseLocalText;
 				}
 		}
 		public virtual void showGallery(string type)
 		{
-				bool local_0 = true;
 				ArrayList galleryList = null;
-				if (itemSelected == local_0)
+				if (itemSelected == true)
 					galleryList = galleryReadDB(type);
-				else if (pinSelected == local_0)
+				else if (pinSelected == true)
 					galleryList = galleryPinReadDB();
 				ArrayList galleryId = new ArrayList();
 				ArrayList galleryLabel = new ArrayList();
@@ -96,12 +92,11 @@ public partial class Camera_Script : MonoBehaviour
 		}
 		public virtual void showGalleryImg(int galleryImgId, string galleryImgLabel)
 		{
-				bool local_0 = true;
-				string galleryImgImgTmp = null;
-				if (itemSelected == local_0)
-					galleryImgImgTmp = "gallery_img_" + galleryImgId;
-				else if (pinSelected == local_0)
-					galleryImgImgTmp = "gallery_pin_img_" + galleryImgId;
+				string galleryImgName = null;
+				if (itemSelected == true)
+					galleryImgName = "gallery_img_" + galleryImgId;
+				else if (pinSelected == true)
+					galleryImgName = "gallery_pin_img_" + galleryImgId;
 				// The gallery takes over the screen, so the 3D menu is hidden and interactivity3d
 				// is off until closeGalleryImg turns them back on.
 				galleryCanvas.SetActive(true);
@@ -111,11 +106,11 @@ public partial class Camera_Script : MonoBehaviour
 				// The name becomes "Gallery/gallery_img_<id>" or "Gallery/gallery_pin_img_<id>".
 				// For id 7 with an item selected, that loads Gallery/gallery_img_7. If neither
 				// flag is set, the prefix is empty and the path ends in "Gallery/".
-				Texture galleryImgImgTextureTmp = (Texture)(Resources.Load("Gallery/"+galleryImgImgTmp, typeof(Texture)));
+				Texture galleryTexture = (Texture)(Resources.Load("Gallery/"+galleryImgName, typeof(Texture)));
 				// Unity objects convert to false when null or destroyed. A missing texture only
 				// logs an error, and the RawImage keeps whatever texture it last had.
-				if (galleryImgImgTextureTmp)
-					(((RawImage)(detailGalleryImg.GetComponent(typeof(RawImage)))) as RawImage).texture = galleryImgImgTextureTmp;
+				if (galleryTexture)
+					((RawImage)(detailGalleryImg.GetComponent(typeof(RawImage)))).texture = galleryTexture;
 				else
 					Debug.LogError("Image not found",this);
 				detailGalleryImgLabel.text = galleryImgLabel;
@@ -126,7 +121,7 @@ public partial class Camera_Script : MonoBehaviour
 				detailGalleryPanel.SetActive(false);
 				showMenu3D();
 				interactivity3d = true;
-				(((RawImage)(detailGalleryImg.GetComponent(typeof(RawImage)))) as RawImage).texture = null;
+				((RawImage)(detailGalleryImg.GetComponent(typeof(RawImage)))).texture = null;
 				Resources.UnloadUnusedAssets();
 		}
 		/// <summary>
@@ -155,7 +150,6 @@ public partial class Camera_Script : MonoBehaviour
 		/// </summary>
 		public virtual void showFilterGroups()
 		{
-				bool local_0 = true;
 				filterGroupsContainerPanel.SetActive(true);
 				interfaceHidden = true;
 				((Animator)(hideInterfaceButton.GetComponent(typeof(Animator)))).Play("HideInterfaceButtonHide", -1, 0);
@@ -168,57 +162,57 @@ public partial class Camera_Script : MonoBehaviour
 				// becomes interactable only if that group has at least one pin. The matching
 				// *PinsToggleEnabled flag mirrors that state.
 				if (groupBonesToggle) {
-					((Selectable)((Toggle)(groupBonesToggle.GetComponent(typeof(Toggle))) as Toggle)).interactable = true;
+					((Toggle)(groupBonesToggle.GetComponent(typeof(Toggle)))).interactable = true;
 					if (pinsBonesArray.Length > 0) {
-						((Selectable)((Toggle)(groupBonesPinsToggle.GetComponent(typeof(Toggle))) as Toggle)).interactable = true;
+						((Toggle)(groupBonesPinsToggle.GetComponent(typeof(Toggle)))).interactable = true;
 						groupBonesPinsToggleEnabled = true;
 					}
 					else {
-						((Selectable)((Toggle)(groupBonesPinsToggle.GetComponent(typeof(Toggle))) as Toggle)).interactable = false;
+						((Toggle)(groupBonesPinsToggle.GetComponent(typeof(Toggle)))).interactable = false;
 						groupBonesPinsToggleEnabled = false;
 					}
 				}
 				if (groupMusclesToggle) {
-					((Selectable)((Toggle)(groupMusclesToggle.GetComponent(typeof(Toggle))) as Toggle)).interactable = true;
+					((Toggle)(groupMusclesToggle.GetComponent(typeof(Toggle)))).interactable = true;
 					if (pinsMusclesArray.Length > 0) {
-						((Selectable)((Toggle)(groupMusclesPinsToggle.GetComponent(typeof(Toggle))) as Toggle)).interactable = true;
+						((Toggle)(groupMusclesPinsToggle.GetComponent(typeof(Toggle)))).interactable = true;
 						groupMusclesPinsToggleEnabled = true;
 					}
 					else {
-						((Selectable)((Toggle)(groupMusclesPinsToggle.GetComponent(typeof(Toggle))) as Toggle)).interactable = false;
+						((Toggle)(groupMusclesPinsToggle.GetComponent(typeof(Toggle)))).interactable = false;
 						groupMusclesPinsToggleEnabled = false;
 					}
 				}
 				if (groupNervesToggle) {
-					((Selectable)((Toggle)(groupNervesToggle.GetComponent(typeof(Toggle))) as Toggle)).interactable = true;
+					((Toggle)(groupNervesToggle.GetComponent(typeof(Toggle)))).interactable = true;
 					if (pinsNervesArray.Length > 0) {
-						((Selectable)((Toggle)(groupNervesPinsToggle.GetComponent(typeof(Toggle))) as Toggle)).interactable = true;
+						((Toggle)(groupNervesPinsToggle.GetComponent(typeof(Toggle)))).interactable = true;
 						groupNervesPinsToggleEnabled = true;
 					}
 					else {
-						((Selectable)((Toggle)(groupNervesPinsToggle.GetComponent(typeof(Toggle))) as Toggle)).interactable = false;
+						((Toggle)(groupNervesPinsToggle.GetComponent(typeof(Toggle)))).interactable = false;
 						groupNervesPinsToggleEnabled = false;
 					}
 				}
 				if (groupVeinsToggle) {
-					((Selectable)((Toggle)(groupVeinsToggle.GetComponent(typeof(Toggle))) as Toggle)).interactable = true;
+					((Toggle)(groupVeinsToggle.GetComponent(typeof(Toggle)))).interactable = true;
 					if (pinsVeinsArray.Length > 0) {
-						((Selectable)((Toggle)(groupVeinsPinsToggle.GetComponent(typeof(Toggle))) as Toggle)).interactable = true;
+						((Toggle)(groupVeinsPinsToggle.GetComponent(typeof(Toggle)))).interactable = true;
 						groupVeinsPinsToggleEnabled = true;
 					}
 					else {
-						((Selectable)((Toggle)(groupVeinsPinsToggle.GetComponent(typeof(Toggle))) as Toggle)).interactable = false;
+						((Toggle)(groupVeinsPinsToggle.GetComponent(typeof(Toggle)))).interactable = false;
 						groupVeinsPinsToggleEnabled = false;
 					}
 				}
 				if (groupArteriesToggle) {
-					((Selectable)((Toggle)(groupArteriesToggle.GetComponent(typeof(Toggle))) as Toggle)).interactable = true;
+					((Toggle)(groupArteriesToggle.GetComponent(typeof(Toggle)))).interactable = true;
 					if (pinsArteriesArray.Length > 0) {
-						((Selectable)((Toggle)(groupArteriesPinsToggle.GetComponent(typeof(Toggle))) as Toggle)).interactable = true;
+						((Toggle)(groupArteriesPinsToggle.GetComponent(typeof(Toggle)))).interactable = true;
 						groupArteriesPinsToggleEnabled = true;
 					}
 					else {
-						((Selectable)((Toggle)(groupArteriesPinsToggle.GetComponent(typeof(Toggle))) as Toggle)).interactable = false;
+						((Toggle)(groupArteriesPinsToggle.GetComponent(typeof(Toggle)))).interactable = false;
 						groupArteriesPinsToggleEnabled = false;
 					}
 				}
@@ -226,54 +220,54 @@ public partial class Camera_Script : MonoBehaviour
 				// group has visible models. Otherwise the toggles keep their current isOn values.
 				// Setting isOn can fire the toggles' onValueChanged handlers.
 				if (bonesModelsVisibleArray.Length > 0) {
-					if (bonesToggleIsOn == local_0)
-						(((Toggle)(groupBonesToggle.GetComponent(typeof(Toggle)))) as Toggle).isOn = true;
+					if (bonesToggleIsOn == true)
+						((Toggle)(groupBonesToggle.GetComponent(typeof(Toggle)))).isOn = true;
 					else
-						(((Toggle)(groupBonesToggle.GetComponent(typeof(Toggle)))) as Toggle).isOn = false;
-					if (pinsBonesToggleIsOn == local_0)
-						(((Toggle)(groupBonesPinsToggle.GetComponent(typeof(Toggle)))) as Toggle).isOn = true;
+						((Toggle)(groupBonesToggle.GetComponent(typeof(Toggle)))).isOn = false;
+					if (pinsBonesToggleIsOn == true)
+						((Toggle)(groupBonesPinsToggle.GetComponent(typeof(Toggle)))).isOn = true;
 					else
-						(((Toggle)(groupBonesPinsToggle.GetComponent(typeof(Toggle)))) as Toggle).isOn = false;
+						((Toggle)(groupBonesPinsToggle.GetComponent(typeof(Toggle)))).isOn = false;
 				}
 				if (musclesModelsVisibleArray.Length > 0) {
-					if (musclesToggleIsOn == local_0)
-						(((Toggle)(groupMusclesToggle.GetComponent(typeof(Toggle)))) as Toggle).isOn = true;
+					if (musclesToggleIsOn == true)
+						((Toggle)(groupMusclesToggle.GetComponent(typeof(Toggle)))).isOn = true;
 					else
-						(((Toggle)(groupMusclesToggle.GetComponent(typeof(Toggle)))) as Toggle).isOn = false;
-					if (pinsMusclesToggleIsOn == local_0)
-						(((Toggle)(groupMusclesPinsToggle.GetComponent(typeof(Toggle)))) as Toggle).isOn = true;
+						((Toggle)(groupMusclesToggle.GetComponent(typeof(Toggle)))).isOn = false;
+					if (pinsMusclesToggleIsOn == true)
+						((Toggle)(groupMusclesPinsToggle.GetComponent(typeof(Toggle)))).isOn = true;
 					else
-						(((Toggle)(groupMusclesPinsToggle.GetComponent(typeof(Toggle)))) as Toggle).isOn = false;
+						((Toggle)(groupMusclesPinsToggle.GetComponent(typeof(Toggle)))).isOn = false;
 				}
 				if (nervesModelsVisibleArray.Length > 0) {
-					if (nervesToggleIsOn == local_0)
-						(((Toggle)(groupNervesToggle.GetComponent(typeof(Toggle)))) as Toggle).isOn = true;
+					if (nervesToggleIsOn == true)
+						((Toggle)(groupNervesToggle.GetComponent(typeof(Toggle)))).isOn = true;
 					else
-						(((Toggle)(groupNervesToggle.GetComponent(typeof(Toggle)))) as Toggle).isOn = false;
-					if (pinsNervesToggleIsOn == local_0)
-						(((Toggle)(groupNervesPinsToggle.GetComponent(typeof(Toggle)))) as Toggle).isOn = true;
+						((Toggle)(groupNervesToggle.GetComponent(typeof(Toggle)))).isOn = false;
+					if (pinsNervesToggleIsOn == true)
+						((Toggle)(groupNervesPinsToggle.GetComponent(typeof(Toggle)))).isOn = true;
 					else
-						(((Toggle)(groupNervesPinsToggle.GetComponent(typeof(Toggle)))) as Toggle).isOn = false;
+						((Toggle)(groupNervesPinsToggle.GetComponent(typeof(Toggle)))).isOn = false;
 				}
 				if (veinsModelsVisibleArray.Length > 0) {
-					if (veinsToggleIsOn == local_0)
-						(((Toggle)(groupVeinsToggle.GetComponent(typeof(Toggle)))) as Toggle).isOn = true;
+					if (veinsToggleIsOn == true)
+						((Toggle)(groupVeinsToggle.GetComponent(typeof(Toggle)))).isOn = true;
 					else
-						(((Toggle)(groupVeinsToggle.GetComponent(typeof(Toggle)))) as Toggle).isOn = false;
-					if (pinsVeinsToggleIsOn == local_0)
-						(((Toggle)(groupVeinsPinsToggle.GetComponent(typeof(Toggle)))) as Toggle).isOn = true;
+						((Toggle)(groupVeinsToggle.GetComponent(typeof(Toggle)))).isOn = false;
+					if (pinsVeinsToggleIsOn == true)
+						((Toggle)(groupVeinsPinsToggle.GetComponent(typeof(Toggle)))).isOn = true;
 					else
-						(((Toggle)(groupVeinsPinsToggle.GetComponent(typeof(Toggle)))) as Toggle).isOn = false;
+						((Toggle)(groupVeinsPinsToggle.GetComponent(typeof(Toggle)))).isOn = false;
 				}
 				if (arteriesModelsVisibleArray.Length > 0) {
-					if (arteriesToggleIsOn == local_0)
-						(((Toggle)(groupArteriesToggle.GetComponent(typeof(Toggle)))) as Toggle).isOn = true;
+					if (arteriesToggleIsOn == true)
+						((Toggle)(groupArteriesToggle.GetComponent(typeof(Toggle)))).isOn = true;
 					else
-						(((Toggle)(groupArteriesToggle.GetComponent(typeof(Toggle)))) as Toggle).isOn = false;
-					if (pinsArteriesToggleIsOn == local_0)
-						(((Toggle)(groupArteriesPinsToggle.GetComponent(typeof(Toggle)))) as Toggle).isOn = true;
+						((Toggle)(groupArteriesToggle.GetComponent(typeof(Toggle)))).isOn = false;
+					if (pinsArteriesToggleIsOn == true)
+						((Toggle)(groupArteriesPinsToggle.GetComponent(typeof(Toggle)))).isOn = true;
 					else
-						(((Toggle)(groupArteriesPinsToggle.GetComponent(typeof(Toggle)))) as Toggle).isOn = false;
+						((Toggle)(groupArteriesPinsToggle.GetComponent(typeof(Toggle)))).isOn = false;
 				}
 		}
 		/// <summary>
