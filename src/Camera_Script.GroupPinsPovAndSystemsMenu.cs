@@ -160,61 +160,49 @@ public partial class Camera_Script : MonoBehaviour
 			// povButtonAll is shown only when at least one custom view exists. showPovPanel and
 			// hidePovPanel use its active state to pick the two-row or one-row animation.
 			povButtonAll.SetActive(true);
-			foreach (ArrayList al in list)
+			foreach (ArrayList povRow in list)
 			{
-				object tmpPov = (object)al;
-				ArrayList list123 = (ArrayList)tmpPov;
-				int id = Convert.ToInt32(list123[0]);
+				int id = Convert.ToInt32(povRow[0]);
 				string tmpText = null;
 				if (languageMain == "it")
 				{
-					string tmpPovIT = (string)list123[2];
-					tmpText = tmpPovIT;
+					tmpText = (string)povRow[2];
 				}
 				else if (languageMain == "fr")
 				{
-					string tmpPovFR = (string)list123[3];
-					tmpText = tmpPovFR;
+					tmpText = (string)povRow[3];
 				}
 				else if (languageMain == "de")
 				{
-					string tmpPovDE = (string)list123[4];
-					tmpText = tmpPovDE;
+					tmpText = (string)povRow[4];
 				}
 				else if (languageMain == "jp")
 				{
-					string tmpPovJP = (string)list123[5];
-					tmpText = tmpPovJP;
+					tmpText = (string)povRow[5];
 				}
 				else if (languageMain == "ko")
 				{
-					string tmpPovKO = (string)list123[6];
-					tmpText = tmpPovKO;
+					tmpText = (string)povRow[6];
 				}
 				else if (languageMain == "zh")
 				{
-					string tmpPovZH = (string)list123[7];
-					tmpText = tmpPovZH;
+					tmpText = (string)povRow[7];
 				}
 				else if (languageMain == "ru")
 				{
-					string tmpPovRU = (string)list123[8];
-					tmpText = tmpPovRU;
+					tmpText = (string)povRow[8];
 				}
 				else if (languageMain == "es")
 				{
-					string tmpPovES = (string)list123[9];
-					tmpText = tmpPovES;
+					tmpText = (string)povRow[9];
 				}
 				else if (languageMain == "pt")
 				{
-					string tmpPovPT = (string)list123[10];
-					tmpText = tmpPovPT;
+					tmpText = (string)povRow[10];
 				}
 				else
 				{
-					string tmpPovEN = (string)list123[1];
-					tmpText = tmpPovEN;
+					tmpText = (string)povRow[1];
 				}
 				//default version of English
 				j++;
@@ -305,14 +293,14 @@ public partial class Camera_Script : MonoBehaviour
 
 
 	//povButtonN = buttonN for text color
-	public virtual void AddListenerPov(Button button, int pov_numb, int povButtonN)
+	public virtual void AddListenerPov(Button button, int pov_n, int povButtonN)
 	{
 		// Listeners are cleared first because this runs each time the panel opens; adding without
 		// clearing would stack handlers and one click would run several times.
 		button.onClick.RemoveAllListeners();
 		button.onClick.AddListener(() =>
 		{
-			FramePov(pov_numb, povButtonN);
+			FramePov(pov_n, povButtonN);
 		});
 	}
 
@@ -330,9 +318,9 @@ public partial class Camera_Script : MonoBehaviour
 		//if Tablet and Display<5.2, turn off UI Text for Row 2 - Fix Overlapping
 		if (isTouchDevice == true && !(deviceSize >= 5.2f))
 		{
-			Component[] armComponents = null;
-			armComponents = GameObject.Find("POV Row 2 Panel").GetComponentsInChildren(typeof(Text));
-			foreach (Text tmpTextComp in armComponents)
+			Component[] row2Texts = null;
+			row2Texts = GameObject.Find("POV Row 2 Panel").GetComponentsInChildren(typeof(Text));
+			foreach (Text tmpTextComp in row2Texts)
 				((Text)tmpTextComp.GetComponent(typeof(Text))).enabled = false;  //Text Component
 		}
 
@@ -379,25 +367,21 @@ public partial class Camera_Script : MonoBehaviour
 		povButton1Text.GetComponent<Text>().color = tmpTextColor;
 		povButton2.GetComponent<Button>().interactable = true;
 		povButton2.GetComponent<Image>().color = new Color(0.74f, 0.74f, 0.74f);
-		tmpOpacityText = 0.59f;
 		tmpTextColor = povButton2Text.GetComponent<Text>().color;
 		tmpTextColor.a = tmpOpacityText;
 		povButton2Text.GetComponent<Text>().color = tmpTextColor;
 		povButton3.GetComponent<Button>().interactable = true;
 		povButton3.GetComponent<Image>().color = new Color(0.74f, 0.74f, 0.74f);
-		tmpOpacityText = 0.59f;
 		tmpTextColor = povButton3Text.GetComponent<Text>().color;
 		tmpTextColor.a = tmpOpacityText;
 		povButton3Text.GetComponent<Text>().color = tmpTextColor;
 		povButton4.GetComponent<Button>().interactable = true;
 		povButton4.GetComponent<Image>().color = new Color(0.74f, 0.74f, 0.74f);
-		tmpOpacityText = 0.59f;
 		tmpTextColor = povButton4Text.GetComponent<Text>().color;
 		tmpTextColor.a = tmpOpacityText;
 		povButton4Text.GetComponent<Text>().color = tmpTextColor;
 		povButton5.GetComponent<Button>().interactable = true;
 		povButton5.GetComponent<Image>().color = new Color(0.74f, 0.74f, 0.74f);
-		tmpOpacityText = 0.59f;
 		tmpTextColor = povButton5Text.GetComponent<Text>().color;
 		tmpTextColor.a = tmpOpacityText;
 		povButton5Text.GetComponent<Text>().color = tmpTextColor;

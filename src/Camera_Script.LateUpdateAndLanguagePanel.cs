@@ -6,14 +6,13 @@ public partial class Camera_Script : MonoBehaviour
 {
 	public virtual void LateUpdate()
 	{
-		bool value = true;
 		// While suspended, pins, view turning and framing all freeze with their timers held, and
 		// they resume from the same point.
 		if (!suspended)
 		{
 			// Rescaling runs only while the view is changing (rotation, zoom or pan) with pins
 			// shown, or when updatePinScaling forces one pass even if pins are hidden.
-			if (pinsVisible == value && (ObjRotation_Script.isRotating == value || isZooming == value || isPanning == value) || updatePinScaling == value)
+			if (pinsVisible == true && (ObjRotation_Script.isRotating == true || isZooming == true || isPanning == true) || updatePinScaling == true)
 			{
 				for (int i = 0; i < pinsArray.Length; i++)
 				{
@@ -24,19 +23,19 @@ public partial class Camera_Script : MonoBehaviour
 					pinsArray[i].transform.localScale = new Vector3(pinScaler, pinScaler, pinScaler);
 				}
 			}
-			if (pinsVisible == value)
+			if (pinsVisible == true)
 			{
 				for (int j = 0; j < pinsDiscArray.Length; j++)
 				{
 					pinsDiscArray[j].transform.LookAt(Camera.main.transform.position, Vector3.up);
 				}
 			}
-			if (orthoViewAni == value)
+			if (orthoViewAni == true)
 			{
 				// If no view flag is set, this stays the default all-zero quaternion and the model
 				// is slerped toward it. When several flags are set, the last matching block wins.
 				Quaternion quaternion = default(Quaternion);
-				if (antView == value)
+				if (antView == true)
 				{
 					quaternion = Quaternion.Euler(0, 0, 0);
 					// The rotation script's angles are kept in step with the chosen view so that
@@ -45,31 +44,31 @@ public partial class Camera_Script : MonoBehaviour
 					ObjRotation_Script.xRotation = 0;
 					ObjRotation_Script.yRotation = 0;
 				}
-				if (posView == value)
+				if (posView == true)
 				{
 					quaternion = Quaternion.Euler(0, 180, 0);
 					ObjRotation_Script.xRotation = 180;
 					ObjRotation_Script.yRotation = 0;
 				}
-				if (latView == value)
+				if (latView == true)
 				{
 					quaternion = Quaternion.Euler(0, -90, 0);
 					ObjRotation_Script.xRotation = -90;
 					ObjRotation_Script.yRotation = 0;
 				}
-				if (medView == value)
+				if (medView == true)
 				{
 					quaternion = Quaternion.Euler(0, 90, 0);
 					ObjRotation_Script.xRotation = 90;
 					ObjRotation_Script.yRotation = 0;
 				}
-				if (supView == value)
+				if (supView == true)
 				{
 					quaternion = Quaternion.Euler(-90, 0, 0);
 					ObjRotation_Script.xRotation = 0;
 					ObjRotation_Script.yRotation = -90;
 				}
-				if (infView == value)
+				if (infView == true)
 				{
 					quaternion = Quaternion.Euler(90, 0, 0);
 					ObjRotation_Script.xRotation = 0;
@@ -88,7 +87,7 @@ public partial class Camera_Script : MonoBehaviour
 					orthoViewTime = 0;
 				}
 			}
-			if (framingItem == value)
+			if (framingItem == true)
 			{
 				cameraMovTime += Time.deltaTime * 3;
 				// Lerp runs from the fixed start position, so cameraMovTime reaching 1 after about

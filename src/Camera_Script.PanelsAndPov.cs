@@ -11,10 +11,9 @@ public partial class Camera_Script : MonoBehaviour
 	/// </summary>
 	public virtual void showHelp()
 	{		
-		bool expectedTouch = true;
 		if (this.isTouchDevice)
 		{
-			if (this.isTouchDevice != expectedTouch)
+			if (this.isTouchDevice != true)
 			{
 				return;
 			}
@@ -47,50 +46,38 @@ public partial class Camera_Script : MonoBehaviour
 			// less labels below.
 			if (!this.musclesLayerMoreButton.activeSelf)
 			{
-				int alpha = 0;
 				Color textColor = this.helpLayerMoreButtonText.GetComponent<Text>().color;
-				float newAlpha;
-				textColor.a = newAlpha = ((float)alpha);
+				textColor.a = 0f;
 				this.helpLayerMoreButtonText.GetComponent<Text>().color = textColor;
 			}
 			else
 			{
-				int alpha = 1;
 				Color textColor = this.helpLayerMoreButtonText.GetComponent<Text>().color;
-				float newAlpha;
-				textColor.a = newAlpha = ((float)alpha);
+				textColor.a = 1f;
 				this.helpLayerMoreButtonText.GetComponent<Text>().color = textColor;
 			}
 			if (!this.musclesLayersModeButton.activeSelf)
 			{
-				int alpha = 0;
 				Color textColor = this.helpLayerModeButtonText.GetComponent<Text>().color;
-				float newAlpha;
-				textColor.a = newAlpha = ((float)alpha);
+				textColor.a = 0f;
 				this.helpLayerModeButtonText.GetComponent<Text>().color = textColor;
 			}
 			else
 			{
-				int alpha = 1;
 				Color textColor = this.helpLayerModeButtonText.GetComponent<Text>().color;
-				float newAlpha;
-				textColor.a = newAlpha = ((float)alpha);
+				textColor.a = 1f;
 				this.helpLayerModeButtonText.GetComponent<Text>().color = textColor;
 			}
 			if (!this.musclesLayerLessButton.activeSelf)
 			{
-				int alpha = 0;
 				Color textColor = this.helpLayerLessButtonText.GetComponent<Text>().color;
-				float newAlpha;
-				textColor.a = newAlpha = ((float)alpha);
+				textColor.a = 0f;
 				this.helpLayerLessButtonText.GetComponent<Text>().color = textColor;
 			}
 			else
 			{
-				int alpha = 1;
 				Color textColor = this.helpLayerLessButtonText.GetComponent<Text>().color;
-				float newAlpha;
-				textColor.a = newAlpha = ((float)alpha);
+				textColor.a = 1f;
 				this.helpLayerLessButtonText.GetComponent<Text>().color = textColor;
 			}
 		}
@@ -98,9 +85,8 @@ public partial class Camera_Script : MonoBehaviour
 	
 	public virtual void closeHelp()
 	{
-		bool expectedActive = true;
 		// Closing acts only when the panel is active, so repeated calls do nothing.
-		if (this.helpPanel.activeSelf == expectedActive)
+		if (this.helpPanel.activeSelf == true)
 		{
 			this.helpButton.GetComponent<Button>().interactable = true;
 			this.helpVisible = false;
@@ -124,12 +110,12 @@ public partial class Camera_Script : MonoBehaviour
 	
 	public virtual void shareWebsiteOnFacebook()
 	{
-		Application.OpenURL(((string)(((string)"https://www.facebook.com/sharer/sharer.php?u=") + Uri.EscapeUriString("www.publisher.example"))));
+		Application.OpenURL("https://www.facebook.com/sharer/sharer.php?u=" + Uri.EscapeUriString("www.publisher.example"));
 	}
 	
 	public virtual void shareWebsiteOnTwitter()
 	{
-		Application.OpenURL(((string)(((string)"http://twitter.com/home?status=") + Uri.EscapeUriString("www.publisher.example"))));
+		Application.OpenURL("http://twitter.com/home?status=" + Uri.EscapeUriString("www.publisher.example"));
 	}
 	
 	public virtual void shareEmail()
@@ -137,7 +123,7 @@ public partial class Camera_Script : MonoBehaviour
 		string recipient = string.Empty;
 		string subject = WWW.EscapeURL(this.shareEmailSubjectText).Replace("+", "%20");
 		string body = WWW.EscapeURL(this.shareEmailBodyText).Replace("+", "%20");
-		Application.OpenURL(((string)(((string)(((string)(((string)(((string)"mailto:") + recipient)) + "?subject=")) + subject)) + "&body=")) + body);
+		Application.OpenURL("mailto:" + recipient + "?subject=" + subject + "&body=" + body);
 	}
 	
 	public virtual void shareRateThisApp()
@@ -176,11 +162,11 @@ public partial class Camera_Script : MonoBehaviour
 		string bodyText = null;
 		// The leading blank lines leave room for the user to type above the block of app and
 		// device details.
-		bodyText = ((string)(((string)(((string)(((string)(((string)(((string)(((string)(((string)(((string)(((string)"\n\n\n\n//////////\n") + this.appShortName)) + " ")) + this.appVersionType)) + " - ")) + SystemInfo.operatingSystem)) + "\nVersion: ")) + this.appVersionNumber)) + "\n")) + SystemInfo.deviceModel)) + "\n//////////";
+		bodyText = "\n\n\n\n//////////\n" + this.appShortName + " " + this.appVersionType + " - " + SystemInfo.operatingSystem + "\nVersion: " + this.appVersionNumber + "\n" + SystemInfo.deviceModel + "\n//////////";
 		string recipient = "support@publisher.example";
 		string subject = string.Empty;
 		string body = WWW.EscapeURL(bodyText).Replace("+", "%20");
-		Application.OpenURL(((string)(((string)(((string)(((string)(((string)(((string)"mailto:") + recipient)) + "?subject=")) + subject)) + "&body=")) + body)));
+		Application.OpenURL("mailto:" + recipient + "?subject=" + subject + "&body=" + body);
 	}
 	
 	public virtual void openWebsite()
@@ -298,7 +284,7 @@ public partial class Camera_Script : MonoBehaviour
 				speed = Mathf.Sqrt(dpi) / Mathf.Sqrt(height) / 800f;
 			}
 		}
-		Debug.Log(((object)(((string)"Screen.width: ") + ((object)Screen.width))));
+		Debug.Log("Screen.width: " + Screen.width);
 		// On a square screen neither branch runs, and dragSpeedTouch keeps its previous value.
 		if (Screen.width < Screen.height)
 		{
@@ -314,10 +300,10 @@ public partial class Camera_Script : MonoBehaviour
 	
 	public virtual void FramePov(int pov_n, int povButtonN)
 	{
-		Debug.Log(((object)(((string)"pov_n: ") + pov_n)));
+		Debug.Log("pov_n: " + pov_n);
 		// The viewpoint object is looked up by name, e.g. pov_n 3 finds "Pov_3". The lookup needs
 		// that object to exist and to have a Renderer.
-		GameObject povObject = (GameObject)GameObject.Find(((string)(((string)"Pov_") + pov_n)));
+		GameObject povObject = GameObject.Find("Pov_" + pov_n);
 		// The camera position and the bounding box fields are filled in before frameItemCamera
 		// runs.
 		this.cameraStartPos = Camera.main.transform.position;
@@ -337,50 +323,40 @@ public partial class Camera_Script : MonoBehaviour
 			// The chosen button is tinted white and its label made fully opaque, which marks it as
 			// the current viewpoint.
 			this.povButton1.GetComponent<Image>().color = new Color(1f, 1f, 1f);
-			float alpha = 1f;
 			Color textColor = this.povButton1Text.GetComponent<Text>().color;
-			float newAlpha;
-			textColor.a = newAlpha = alpha;
+			textColor.a = 1f;
 			this.povButton1Text.GetComponent<Text>().color = textColor;
 		}
 		else if (povButtonN == 2)
 		{
 			this.povButton2.GetComponent<Button>().interactable = false;
 			this.povButton2.GetComponent<Image>().color = new Color(1f, 1f, 1f);
-			float alpha = 1f;
 			Color textColor = this.povButton2Text.GetComponent<Text>().color;
-			float newAlpha;
-			textColor.a = newAlpha = alpha;
+			textColor.a = 1f;
 			this.povButton2Text.GetComponent<Text>().color = textColor;
 		}
 		else if (povButtonN == 3)
 		{
 			this.povButton3.GetComponent<Button>().interactable = false;
 			this.povButton3.GetComponent<Image>().color = new Color(1f, 1f, 1f);
-			float alpha = 1f;
 			Color textColor = this.povButton3Text.GetComponent<Text>().color;
-			float newAlpha;
-			textColor.a = newAlpha = alpha;
+			textColor.a = 1f;
 			this.povButton3Text.GetComponent<Text>().color = textColor;
 		}
 		else if (povButtonN == 4)
 		{
 			this.povButton4.GetComponent<Button>().interactable = false;
 			this.povButton4.GetComponent<Image>().color = new Color(1f, 1f, 1f);
-			float alpha = 1f;
 			Color textColor = this.povButton4Text.GetComponent<Text>().color;
-			float newAlpha;
-			textColor.a = newAlpha = alpha;
+			textColor.a = 1f;
 			this.povButton4Text.GetComponent<Text>().color = textColor;
 		}
 		else if (povButtonN == 5)
 		{
 			this.povButton5.GetComponent<Button>().interactable = false;
 			this.povButton5.GetComponent<Image>().color = new Color(1f, 1f, 1f);
-			float alpha = 1f;
 			Color textColor = this.povButton5Text.GetComponent<Text>().color;
-			float newAlpha;
-			textColor.a = newAlpha = alpha;
+			textColor.a = 1f;
 			this.povButton5Text.GetComponent<Text>().color = textColor;
 		}
 	}

@@ -20,10 +20,9 @@ public partial class Camera_Script : MonoBehaviour {
 	/// 1 bones, 2 muscles, 6 nerves, 4 veins, 5 arteries.
 	/// </summary>
 	public virtual void ShowPins() {
-		var always = true;
 		var i = 0;
 		if (!itemSolo) {
-			if (pinsBonesToggleIsOn == always) {
+			if (pinsBonesToggleIsOn == true) {
 				i = 0;
 				// Each pin array and its matching disc array are indexed together, so each disc
 				// array must be at least as long as its pin array.
@@ -32,28 +31,28 @@ public partial class Camera_Script : MonoBehaviour {
 					(pinsBonesDiscArray[i].GetComponent(typeof(UnityEngine.Collider)) as UnityEngine.Collider).enabled = true;
 				}
 			}
-			if (pinsMusclesToggleIsOn == always) {
+			if (pinsMusclesToggleIsOn == true) {
 				i = 0;
 				for (; i < pinsMusclesArray.Length; i++) {
 					pinsMusclesArray[i].SetActive(true);
 					(pinsMusclesDiscArray[i].GetComponent(typeof(UnityEngine.Collider)) as UnityEngine.Collider).enabled = true;
 				}
 			}
-			if (pinsNervesToggleIsOn == always) {
+			if (pinsNervesToggleIsOn == true) {
 				i = 0;
 				for (; i < pinsNervesArray.Length; i++) {
 					pinsNervesArray[i].SetActive(true);
 					(pinsNervesDiscArray[i].GetComponent(typeof(UnityEngine.Collider)) as UnityEngine.Collider).enabled = true;
 				}
 			}
-			if (pinsVeinsToggleIsOn == always) {
+			if (pinsVeinsToggleIsOn == true) {
 				i = 0;
 				for (; i < pinsVeinsArray.Length; i++) {
 					pinsVeinsArray[i].SetActive(true);
 					(pinsVeinsDiscArray[i].GetComponent(typeof(UnityEngine.Collider)) as UnityEngine.Collider).enabled = true;
 				}
 			}
-			if (pinsArteriesToggleIsOn == always) {
+			if (pinsArteriesToggleIsOn == true) {
 				i = 0;
 				for (; i < pinsArteriesArray.Length; i++) {
 					pinsArteriesArray[i].SetActive(true);
@@ -62,35 +61,35 @@ public partial class Camera_Script : MonoBehaviour {
 			}
 		}
 		else {
-			if (modelGroupIdIsolated == 1 || pinsBonesToggleIsOn == always) {
+			if (modelGroupIdIsolated == 1 || pinsBonesToggleIsOn == true) {
 				i = 0;
 				for (; i < pinsBonesArray.Length; i++) {
 					pinsBonesArray[i].SetActive(true);
 					(pinsBonesDiscArray[i].GetComponent(typeof(UnityEngine.Collider)) as UnityEngine.Collider).enabled = true;
 				}
 			}
-			if (modelGroupIdIsolated == 2 || pinsMusclesToggleIsOn == always) {
+			if (modelGroupIdIsolated == 2 || pinsMusclesToggleIsOn == true) {
 				i = 0;
 				for (; i < pinsMusclesArray.Length; i++) {
 					pinsMusclesArray[i].SetActive(true);
 					(pinsMusclesDiscArray[i].GetComponent(typeof(UnityEngine.Collider)) as UnityEngine.Collider).enabled = true;
 				}
 			}
-			if (modelGroupIdIsolated == 6 || pinsNervesToggleIsOn == always) {
+			if (modelGroupIdIsolated == 6 || pinsNervesToggleIsOn == true) {
 				i = 0;
 				for (; i < pinsNervesArray.Length; i++) {
 					pinsNervesArray[i].SetActive(true);
 					(pinsNervesDiscArray[i].GetComponent(typeof(UnityEngine.Collider)) as UnityEngine.Collider).enabled = true;
 				}
 			}
-			if (modelGroupIdIsolated == 4 || pinsVeinsToggleIsOn == always) {
+			if (modelGroupIdIsolated == 4 || pinsVeinsToggleIsOn == true) {
 				i = 0;
 				for (; i < pinsVeinsArray.Length; i++) {
 					pinsVeinsArray[i].SetActive(true);
 					(pinsVeinsDiscArray[i].GetComponent(typeof(UnityEngine.Collider)) as UnityEngine.Collider).enabled = true;
 				}
 			}
-			if (modelGroupIdIsolated == 5 || pinsArteriesToggleIsOn == always) {
+			if (modelGroupIdIsolated == 5 || pinsArteriesToggleIsOn == true) {
 				i = 0;
 				for (; i < pinsArteriesArray.Length; i++) {
 					pinsArteriesArray[i].SetActive(true);
@@ -163,7 +162,6 @@ public partial class Camera_Script : MonoBehaviour {
 	/// pin scaling is only updated while pins are shown.
 	/// </summary>
 	public virtual void showHidePins() {
-		var always = true;
 		if (!pinsVisible) {
 			updatePinScaling = true;
 			pinsVisible = true;
@@ -176,7 +174,7 @@ public partial class Camera_Script : MonoBehaviour {
 			(pinsButton.GetComponentInChildren(typeof(UnityEngine.UI.Text), true) as UnityEngine.UI.Text).text = pinsButtonTextShow;
 			// The details panel of a selected pin is closed before HidePins clears pinSelected.
 			// Reversing these two steps would leave the panel open.
-			if (pinSelected == always) {
+			if (pinSelected == true) {
 				hideDetailsPanel();
 			}
 			HidePins();
@@ -188,8 +186,7 @@ public partial class Camera_Script : MonoBehaviour {
 	/// before the model is deactivated, so the highlight does not return when it is restored.
 	/// </summary>
 	public virtual void hideSelected() {
-		var always = true;
-		if (itemSelected == always && !itemSolo) {
+		if (itemSelected == true && !itemSolo) {
 			((hideButton.GetComponent(typeof(Animator)) as Animator)).Play(
 				"Pressed", 
 				-1, 
@@ -199,7 +196,7 @@ public partial class Camera_Script : MonoBehaviour {
 			// The collider object's name is the first six characters of colliderName followed by
 			// the selected model id. colliderName must therefore be at least six characters long,
 			// or Substring throws.
-			var colliderNameString = (RuntimeServices.op_Addition(colliderName.Substring(0, 6), selectedModelIdString) as string);
+			var colliderNameString = RuntimeServices.op_Addition(colliderName.Substring(0, 6), selectedModelIdString);
 			(GameObject.Find(colliderNameString).GetComponent(typeof(UnityEngine.Collider)) as UnityEngine.Collider).enabled = false;
 			noSelection = true;
 			itemSelected = false;
@@ -233,8 +230,7 @@ public partial class Camera_Script : MonoBehaviour {
 	/// still true, before the flag is cleared below.
 	/// </summary>
 	public virtual void unhideAll() {
-		var always = true;
-		if (itemSolo == always) {
+		if (itemSolo == true) {
 			back();
 		}
 		var i = 0;
@@ -244,43 +240,43 @@ public partial class Camera_Script : MonoBehaviour {
 			i = 0;
 			for (; i < bonesModelsVisibleArray.Length; i++) {
 				h = 0;
-				for (; h < hiddenByUserVisibleModelsArray.length; h++) {if (RuntimeServices.EqualityOperator((bonesModelsVisibleArray[i] as UnityEngine.Object).name, hiddenByUserVisibleModelsArray[h])) {bonesModelsVisibleArray[i].SetActive(true);}}}
+				for (; h < hiddenByUserVisibleModelsArray.length; h++) {if (RuntimeServices.EqualityOperator(bonesModelsVisibleArray[i].name, hiddenByUserVisibleModelsArray[h])) {bonesModelsVisibleArray[i].SetActive(true);}}}
 			i = 0;
 			for (; i < musclesModelsVisibleArray.Length; i++) {
 				h = 0;
-				for (; h < hiddenByUserVisibleModelsArray.length; h++) {if (RuntimeServices.EqualityOperator((musclesModelsVisibleArray[i] as UnityEngine.Object).name, hiddenByUserVisibleModelsArray[h])) {musclesModelsVisibleArray[i].SetActive(true);}}}
+				for (; h < hiddenByUserVisibleModelsArray.length; h++) {if (RuntimeServices.EqualityOperator(musclesModelsVisibleArray[i].name, hiddenByUserVisibleModelsArray[h])) {musclesModelsVisibleArray[i].SetActive(true);}}}
 			i = 0;
 			for (; i < nervesModelsVisibleArray.Length; i++) {
 				h = 0;
-				for (; h < hiddenByUserVisibleModelsArray.length; h++) {if (RuntimeServices.EqualityOperator((nervesModelsVisibleArray[i] as UnityEngine.Object).name, hiddenByUserVisibleModelsArray[h])) {nervesModelsVisibleArray[i].SetActive(true);}}}
+				for (; h < hiddenByUserVisibleModelsArray.length; h++) {if (RuntimeServices.EqualityOperator(nervesModelsVisibleArray[i].name, hiddenByUserVisibleModelsArray[h])) {nervesModelsVisibleArray[i].SetActive(true);}}}
 			i = 0;
 			for (; i < veinsModelsVisibleArray.Length; i++) {
 				h = 0;
-				for (; h < hiddenByUserVisibleModelsArray.length; h++) {if (RuntimeServices.EqualityOperator((veinsModelsVisibleArray[i] as UnityEngine.Object).name, hiddenByUserVisibleModelsArray[h])) {veinsModelsVisibleArray[i].SetActive(true);}}}
+				for (; h < hiddenByUserVisibleModelsArray.length; h++) {if (RuntimeServices.EqualityOperator(veinsModelsVisibleArray[i].name, hiddenByUserVisibleModelsArray[h])) {veinsModelsVisibleArray[i].SetActive(true);}}}
 			i = 0;
 			for (; i < arteriesModelsVisibleArray.Length; i++) {
 				h = 0;
-				for (; h < hiddenByUserVisibleModelsArray.length; h++) {if (RuntimeServices.EqualityOperator((arteriesModelsVisibleArray[i] as UnityEngine.Object).name, hiddenByUserVisibleModelsArray[h])) {arteriesModelsVisibleArray[i].SetActive(true);}}}
+				for (; h < hiddenByUserVisibleModelsArray.length; h++) {if (RuntimeServices.EqualityOperator(arteriesModelsVisibleArray[i].name, hiddenByUserVisibleModelsArray[h])) {arteriesModelsVisibleArray[i].SetActive(true);}}}
 			i = 0;
 			for (; i < bonesModelsHiddenArray.Length; i++) {
 				h = 0;
-				for (; h < hiddenByUserHiddenModelsArray.length; h++) {if (RuntimeServices.EqualityOperator((bonesModelsHiddenArray[i] as UnityEngine.Object).name, hiddenByUserHiddenModelsArray[h])) {(bonesModelsHiddenArray[i].GetComponent(typeof(UnityEngine.Collider)) as UnityEngine.Collider).enabled = true;}}}
+				for (; h < hiddenByUserHiddenModelsArray.length; h++) {if (RuntimeServices.EqualityOperator(bonesModelsHiddenArray[i].name, hiddenByUserHiddenModelsArray[h])) {(bonesModelsHiddenArray[i].GetComponent(typeof(UnityEngine.Collider)) as UnityEngine.Collider).enabled = true;}}}
 			i = 0;
 			for (; i < musclesModelsHiddenArray.Length; i++) {
 				h = 0;
-				for (; h < hiddenByUserHiddenModelsArray.length; h++) {if (RuntimeServices.EqualityOperator((musclesModelsHiddenArray[i] as UnityEngine.Object).name, hiddenByUserHiddenModelsArray[h])) {(musclesModelsHiddenArray[i].GetComponent(typeof(UnityEngine.Collider)) as UnityEngine.Collider).enabled = true;}}}
+				for (; h < hiddenByUserHiddenModelsArray.length; h++) {if (RuntimeServices.EqualityOperator(musclesModelsHiddenArray[i].name, hiddenByUserHiddenModelsArray[h])) {(musclesModelsHiddenArray[i].GetComponent(typeof(UnityEngine.Collider)) as UnityEngine.Collider).enabled = true;}}}
 			i = 0;
 			for (; i < nervesModelsHiddenArray.Length; i++) {
 				h = 0;
-				for (; h < hiddenByUserHiddenModelsArray.length; h++) {if (RuntimeServices.EqualityOperator((nervesModelsHiddenArray[i] as UnityEngine.Object).name, hiddenByUserHiddenModelsArray[h])) {(nervesModelsHiddenArray[i].GetComponent(typeof(UnityEngine.Collider)) as UnityEngine.Collider).enabled = true;}}}
+				for (; h < hiddenByUserHiddenModelsArray.length; h++) {if (RuntimeServices.EqualityOperator(nervesModelsHiddenArray[i].name, hiddenByUserHiddenModelsArray[h])) {(nervesModelsHiddenArray[i].GetComponent(typeof(UnityEngine.Collider)) as UnityEngine.Collider).enabled = true;}}}
 			i = 0;
 			for (; i < veinsModelsHiddenArray.Length; i++) {
 				h = 0;
-				for (; h < hiddenByUserHiddenModelsArray.length; h++) {if (RuntimeServices.EqualityOperator((veinsModelsHiddenArray[i] as UnityEngine.Object).name, hiddenByUserHiddenModelsArray[h])) {(veinsModelsHiddenArray[i].GetComponent(typeof(UnityEngine.Collider)) as UnityEngine.Collider).enabled = true;}}}
+				for (; h < hiddenByUserHiddenModelsArray.length; h++) {if (RuntimeServices.EqualityOperator(veinsModelsHiddenArray[i].name, hiddenByUserHiddenModelsArray[h])) {(veinsModelsHiddenArray[i].GetComponent(typeof(UnityEngine.Collider)) as UnityEngine.Collider).enabled = true;}}}
 			i = 0;
 			for (; i < arteriesModelsHiddenArray.Length; i++) {
 				h = 0;
-				for (; h < hiddenByUserHiddenModelsArray.length; h++) {if (RuntimeServices.EqualityOperator((arteriesModelsHiddenArray[i] as UnityEngine.Object).name, hiddenByUserHiddenModelsArray[h])) {(arteriesModelsHiddenArray[i].GetComponent(typeof(UnityEngine.Collider)) as UnityEngine.Collider).enabled = true;}}}
+				for (; h < hiddenByUserHiddenModelsArray.length; h++) {if (RuntimeServices.EqualityOperator(arteriesModelsHiddenArray[i].name, hiddenByUserHiddenModelsArray[h])) {(arteriesModelsHiddenArray[i].GetComponent(typeof(UnityEngine.Collider)) as UnityEngine.Collider).enabled = true;}}}
 			// The lists are cleared only after all ten groups have been checked, because every
 			// group loop reads both lists.
 			hiddenByUserVisibleModelsArray.Clear();
@@ -290,7 +286,7 @@ public partial class Camera_Script : MonoBehaviour {
 		}
 		(filterButton.GetComponent(typeof(UnityEngine.UI.Button)) as UnityEngine.UI.Button).interactable = true;
 		// Second: Itemsolo
-		if (itemSolo == always || musclesLayerMoreButton.activeSelf == always || musclesLayersMode == "singleLayer") {
+		if (itemSolo == true || musclesLayerMoreButton.activeSelf == true || musclesLayersMode == "singleLayer") {
 			i = 0;
 			for (; i < bonesModelsVisibleArray.Length; i++) {bonesModelsVisibleArray[i].SetActive(true);}
 			i = 0;
@@ -314,7 +310,7 @@ public partial class Camera_Script : MonoBehaviour {
 			itemSolo = false;
 			// The muscle layer stepping restarts at the outermost layer. The "more" button is
 			// hidden because the view is already at maxMusclesLayer.
-			if (muscles_group == always) {
+			if (muscles_group == true) {
 				currentMusclesLayer = maxMusclesLayer;
 				musclesLayersModeButton.SetActive(true);
 				musclesLayerMoreButton.SetActive(false);
@@ -322,13 +318,13 @@ public partial class Camera_Script : MonoBehaviour {
 			}
 			// Pins are shown again only if the pins view was on; ShowPins is not reached when
 			// pinsVisible is false.
-			if (pinsVisible == always) {
+			if (pinsVisible == true) {
 				ShowPins();
 			}
 		}
 		// The pins button is enabled only when at least one group toggle is on. If no toggle is
 		// on, the button keeps whatever state it already had.
-		if (pinsBonesToggleIsOn == always || pinsMusclesToggleIsOn == always || pinsNervesToggleIsOn == always || pinsVeinsToggleIsOn == always || pinsArteriesToggleIsOn == always) {
+		if (pinsBonesToggleIsOn == true || pinsMusclesToggleIsOn == true || pinsNervesToggleIsOn == true || pinsVeinsToggleIsOn == true || pinsArteriesToggleIsOn == true) {
 			((pinsButton.GetComponent(typeof(UnityEngine.UI.Button)) as UnityEngine.UI.Button)).interactable = true;
 			((pinsButtonText.GetComponent(typeof(UnityEngine.UI.Button)) as UnityEngine.UI.Button)).interactable = true;
 		}
@@ -336,7 +332,7 @@ public partial class Camera_Script : MonoBehaviour {
 		hideButton.SetActive(true);
 		((unhideAllButton.GetComponent(typeof(UnityEngine.UI.Button)) as UnityEngine.UI.Button)).interactable = false;
 		((unhideAllButtonText.GetComponent(typeof(UnityEngine.UI.Button)) as UnityEngine.UI.Button)).interactable = false;
-		if (itemSelected == always) {
+		if (itemSelected == true) {
 			((hideButton.GetComponent(typeof(UnityEngine.UI.Button)) as UnityEngine.UI.Button)).interactable = true;
 			((hideButtonText.GetComponent(typeof(UnityEngine.UI.Button)) as UnityEngine.UI.Button)).interactable = true;
 		}
@@ -356,7 +352,6 @@ public partial class Camera_Script : MonoBehaviour {
 	/// allFramed records whether the whole visible set was framed rather than a single item.
 	/// </summary>
 	public virtual void centerView() {
-		var always = true;
 		enableAllPovButtons();
 		((centerViewButton.GetComponent(typeof(Animator)) as Animator)).Play(
 			"Pressed", 
@@ -365,7 +360,7 @@ public partial class Camera_Script : MonoBehaviour {
 		var h = 0;
 		// Reads the bounds from the renderer of the last raycast hit, so hit must still refer to
 		// the selected item.
-		if (itemSelected == always) {
+		if (itemSelected == true) {
 			maxBoundingBoxX = hit.collider.GetComponent<UnityEngine.Renderer>().bounds.max.x;
 			minBoundingBoxX = hit.collider.GetComponent<UnityEngine.Renderer>().bounds.min.x;
 			maxBoundingBoxY = hit.collider.GetComponent<UnityEngine.Renderer>().bounds.max.y;
@@ -375,7 +370,7 @@ public partial class Camera_Script : MonoBehaviour {
 			frameItemCamera();
 			allFramed = false;
 		}
-		else if (pinSelected == always) {
+		else if (pinSelected == true) {
 			maxBoundingBoxX = 0.7f;
 			minBoundingBoxX = -0.7f;
 			maxBoundingBoxY = 0.7f;
@@ -547,13 +542,12 @@ public partial class Camera_Script : MonoBehaviour {
 	/// active in the hierarchy.
 	/// </summary>
 	public virtual void deselectAll() {
-		var always = true;
 		ResetColor();
 		noSelection = true;
-		if (detailsPanel.activeInHierarchy == always) {
+		if (detailsPanel.activeInHierarchy == true) {
 			hideDetailsPanel();
 		}
-		if (hideButton.activeInHierarchy == always) {
+		if (hideButton.activeInHierarchy == true) {
 			((hideButton.GetComponent(typeof(UnityEngine.UI.Button)) as UnityEngine.UI.Button)).interactable = false;
 			((hideButtonText.GetComponent(typeof(UnityEngine.UI.Button)) as UnityEngine.UI.Button)).interactable = false;
 		}
