@@ -17,7 +17,7 @@ public partial class Camera_Script : MonoBehaviour
         UnityScript.Lang.Array groupIds = new UnityScript.Lang.Array();
         UnityScript.Lang.Array groupLabels = new UnityScript.Lang.Array();
         UnityScript.Lang.Array groupNames = new UnityScript.Lang.Array();
-        foreach (ArrayList row in ((IEnumerable)(rows)))
+        foreach (ArrayList row in rows)
         {
             int groupId = RuntimeServices.UnboxInt32(row[0]);
             string label = default(string);
@@ -236,7 +236,7 @@ public partial class Camera_Script : MonoBehaviour
         }
         GameObject groupObject = null;
         // The loop checks every entry and keeps the last one whose name matches the group name.
-        IEnumerator enumerator = ((IEnumerator)(UnityRuntimeServices.GetEnumerator(groupsHierarchyArrayList)));
+        IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(groupsHierarchyArrayList);
         while (enumerator.MoveNext())
         {
             GameObject candidate = ((GameObject)(enumerator.Current));

@@ -171,7 +171,7 @@ public partial class Camera_Script : MonoBehaviour
 					musclesLayersModeButton.SetActive (true); // deactivating the filter made it disappear
 					musclesLayerLessButton.SetActive (true);
 					musclesLayersArrayList = new ArrayList();
-					// Each row is read as [model index, layer]; only rows whose index matches a
+					// Each row is read as [muscle id, layer]; only rows whose id matches a
 					// muscle on screen widen the min/max range.
 					musclesLayersArrayList = musclesLayersReadDB ();
 					maxMusclesLayer = 0;
@@ -179,14 +179,14 @@ public partial class Camera_Script : MonoBehaviour
 					// minMusclesLayer at 10; with no matching rows, max stays 0 and min stays 10.
 					minMusclesLayer = 10;
 					foreach (ArrayList layerArrayList in musclesLayersArrayList) {
-						int index = Convert.ToInt32 (layerArrayList[0]);
+						int muscleId = Convert.ToInt32 (layerArrayList[0]);
 						int layer = Convert.ToInt32 (layerArrayList[1]);
 						for (i=0; i<musclesModelsVisibleArray.Length; i++) {
-							String mesh = musclesModelsVisibleArray[i].name;
+							String modelName = musclesModelsVisibleArray[i].name;
 							// Model names must be a 5-character prefix followed by digits, e.g.
 							// "Mus_M123" gives 123; any other name makes int.Parse throw.
-							int number = int.Parse(mesh.Substring(5, mesh.Length-5));
-							if (number == index) {
+							int modelId = int.Parse(modelName.Substring(5, modelName.Length-5));
+							if (modelId == muscleId) {
 								if (layer > maxMusclesLayer)
 									maxMusclesLayer = layer;
 								if (layer < minMusclesLayer)

@@ -359,10 +359,9 @@ public partial class Camera_Script : MonoBehaviour {
 								// selected.
 								deselectAll();
 								
-								var tagT = hit.collider.tag;
 								
 								
-								Raycast(tagT);
+								Raycast(hit.collider.tag);
 								
 								}
 									
@@ -470,12 +469,12 @@ public partial class Camera_Script : MonoBehaviour {
 							// view at any resolution.
 							deltaMousePosition = (Input.mousePosition - lastMousePosition) * -cameraPosZ * panSpeedMouse;
 							lastMousePosition = Input.mousePosition;
-							mousePosX = deltaMousePosition.x / Screen.height;
-							mousePosY = deltaMousePosition.y / Screen.height;
+							panDeltaX = deltaMousePosition.x / Screen.height;
+							panDeltaY = deltaMousePosition.y / Screen.height;
 							
-							Camera.main.transform.Translate(-mousePosX, -mousePosY, 0);
+							Camera.main.transform.Translate(-panDeltaX, -panDeltaY, 0);
 
-							if (mousePosX != 0 || mousePosY != 0) {
+							if (panDeltaX != 0 || panDeltaY != 0) {
 								
 								isPanning = true;
 								
@@ -558,10 +557,9 @@ public partial class Camera_Script : MonoBehaviour {
 								
 								deselectAll();
 								
-								var tagM = hit.collider.tag;
 								
 								
-								Raycast(tagM);
+								Raycast(hit.collider.tag);
 									
 								}
 
@@ -646,27 +644,27 @@ public partial class Camera_Script : MonoBehaviour {
 		if (pinSelected == true) {
 			
 			if (selectedPinTableName == "pins_bones") {
-				(GameObject.Find(selectedPinNeedleName) as GameObject).GetComponent<Renderer>().material.color = pinsBonesColor;
+				GameObject.Find(selectedPinNeedleName).GetComponent<Renderer>().material.color = pinsBonesColor;
 				selectedPinDisc.GetComponent<Renderer>().material.color = pinsBonesColor;
 				}
 				
 			else if (selectedPinTableName == "pins_muscles") {
-				(GameObject.Find(selectedPinNeedleName) as GameObject).GetComponent<Renderer>().material.color = pinsMusclesColor;
+				GameObject.Find(selectedPinNeedleName).GetComponent<Renderer>().material.color = pinsMusclesColor;
 				selectedPinDisc.GetComponent<Renderer>().material.color = pinsMusclesColor;
 				}
 			
 			else if (selectedPinTableName == "pins_nerves") {
-				(GameObject.Find(selectedPinNeedleName) as GameObject).GetComponent<Renderer>().material.color = pinsNervesColor;
+				GameObject.Find(selectedPinNeedleName).GetComponent<Renderer>().material.color = pinsNervesColor;
 				selectedPinDisc.GetComponent<Renderer>().material.color = pinsNervesColor;
 				}
 				
 			else if (selectedPinTableName == "pins_veins") {
-				(GameObject.Find(selectedPinNeedleName) as GameObject).GetComponent<Renderer>().material.color = pinsVeinsColor;
+				GameObject.Find(selectedPinNeedleName).GetComponent<Renderer>().material.color = pinsVeinsColor;
 				selectedPinDisc.GetComponent<Renderer>().material.color = pinsVeinsColor;
 				}
 				
 			else if (selectedPinTableName == "pins_arteries") {
-				(GameObject.Find(selectedPinNeedleName) as GameObject).GetComponent<Renderer>().material.color = pinsArteriesColor;
+				GameObject.Find(selectedPinNeedleName).GetComponent<Renderer>().material.color = pinsArteriesColor;
 				selectedPinDisc.GetComponent<Renderer>().material.color = pinsArteriesColor;
 				}
 
@@ -812,7 +810,7 @@ public partial class Camera_Script : MonoBehaviour {
 										
 										selectedPinNeedleName = colliderName.Substring(0, 5) + "A"+ selectedPinIdString;
 										
-										(GameObject.Find(selectedPinNeedleName) as GameObject).GetComponent<Renderer>().material.color = selectedPinColor;
+										GameObject.Find(selectedPinNeedleName).GetComponent<Renderer>().material.color = selectedPinColor;
 										selectedPinDisc.GetComponent<Renderer>().material.color =  selectedPinColor;
 										
 										

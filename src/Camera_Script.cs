@@ -155,8 +155,8 @@ public partial class Camera_Script : MonoBehaviour
 	private Vector2 touchDeltaPosition; //touchDeltaPosition.x, .y
 	private float dragSpeedTouch;
 	private float zoomSpeedMouse = 0.15f;
-	private float mousePosX;
-	private float mousePosY;
+	private float panDeltaX;
+	private float panDeltaY;
 	private float panSpeedMouse = 0.34f;
 	private Vector3 lastMousePosition;
 	private Vector3 deltaMousePosition;

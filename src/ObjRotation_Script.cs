@@ -42,9 +42,8 @@ public class ObjRotation_Script : MonoBehaviour
 
 	public void Update()
     {
-		bool detection = true;
 		
-		if (!pepppo && Camera_Script.regionsIndex == false && Camera_Script.interactivity3d == detection)
+		if (!pepppo && Camera_Script.regionsIndex == false && Camera_Script.interactivity3d == true)
 		{
 			if (isTouchDevice == false)
 			{
@@ -100,7 +99,7 @@ public class ObjRotation_Script : MonoBehaviour
 							touchOverInterface = true;
 						else
 						{
-							if (touchOverInterface == detection)
+							if (touchOverInterface == true)
 							{
 								if (t.phase == TouchPhase.Ended || t.phase == TouchPhase.Canceled)
 								{
