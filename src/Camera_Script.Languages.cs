@@ -16,97 +16,75 @@ public partial class Camera_Script : MonoBehaviour
     /// </summary>
     public virtual void turnOffSecondaryLanguageFlagButtons()
     {
-        float a = 0.35f;
         // Color is a struct, so the copy must be assigned back to the component. Only alpha
         // changes; the existing RGB tint is kept.
         Color c = latinFlagSecondaryLanguageButton.GetComponent<Image>().color;
-        c.a = a;
+        c.a = 0.35f;
         latinFlagSecondaryLanguageButton.GetComponent<Image>().color = c;
-        a = 0.35f;
         c = italianFlagSecondaryLanguageButton.GetComponent<Image>().color;
-        c.a = a;
+        c.a = 0.35f;
         italianFlagSecondaryLanguageButton.GetComponent<Image>().color = c;
-        a = 0.35f;
         c = englishFlagSecondaryLanguageButton.GetComponent<Image>().color;
-        c.a = a;
+        c.a = 0.35f;
         englishFlagSecondaryLanguageButton.GetComponent<Image>().color = c;
-        a = 0.35f;
         c = frenchFlagSecondaryLanguageButton.GetComponent<Image>().color;
-        c.a = a;
+        c.a = 0.35f;
         frenchFlagSecondaryLanguageButton.GetComponent<Image>().color = c;
-        a = 0.35f;
         c = germanFlagSecondaryLanguageButton.GetComponent<Image>().color;
-        c.a = a;
+        c.a = 0.35f;
         germanFlagSecondaryLanguageButton.GetComponent<Image>().color = c;
-        a = 0.35f;
         c = japaneseFlagSecondaryLanguageButton.GetComponent<Image>().color;
-        c.a = a;
+        c.a = 0.35f;
         japaneseFlagSecondaryLanguageButton.GetComponent<Image>().color = c;
-        a = 0.35f;
         c = koreanFlagSecondaryLanguageButton.GetComponent<Image>().color;
-        c.a = a;
+        c.a = 0.35f;
         koreanFlagSecondaryLanguageButton.GetComponent<Image>().color = c;
-        a = 0.35f;
         c = chineseFlagSecondaryLanguageButton.GetComponent<Image>().color;
-        c.a = a;
+        c.a = 0.35f;
         chineseFlagSecondaryLanguageButton.GetComponent<Image>().color = c;
-        a = 0.35f;
         c = russianFlagSecondaryLanguageButton.GetComponent<Image>().color;
-        c.a = a;
+        c.a = 0.35f;
         russianFlagSecondaryLanguageButton.GetComponent<Image>().color = c;
-        a = 0.35f;
         c = spanishFlagSecondaryLanguageButton.GetComponent<Image>().color;
-        c.a = a;
+        c.a = 0.35f;
         spanishFlagSecondaryLanguageButton.GetComponent<Image>().color = c;
-        a = 0.35f;
         c = portugueseFlagSecondaryLanguageButton.GetComponent<Image>().color;
-        c.a = a;
+        c.a = 0.35f;
         portugueseFlagSecondaryLanguageButton.GetComponent<Image>().color = c;
 
         // Labels use 0.43, not the 0.35 used for the flag images.
-        a = 0.43f;
         c = latinFlagSecondaryLanguageButtonText.GetComponent<Text>().color;
-        c.a = a;
+        c.a = 0.43f;
         latinFlagSecondaryLanguageButtonText.GetComponent<Text>().color = c;
-        a = 0.43f;
         c = italianFlagSecondaryLanguageButtonText.GetComponent<Text>().color;
-        c.a = a;
+        c.a = 0.43f;
         italianFlagSecondaryLanguageButtonText.GetComponent<Text>().color = c;
-        a = 0.43f;
         c = englishFlagSecondaryLanguageButtonText.GetComponent<Text>().color;
-        c.a = a;
+        c.a = 0.43f;
         englishFlagSecondaryLanguageButtonText.GetComponent<Text>().color = c;
-        a = 0.43f;
         c = frenchFlagSecondaryLanguageButtonText.GetComponent<Text>().color;
-        c.a = a;
+        c.a = 0.43f;
         frenchFlagSecondaryLanguageButtonText.GetComponent<Text>().color = c;
-        a = 0.43f;
         c = germanFlagSecondaryLanguageButtonText.GetComponent<Text>().color;
-        c.a = a;
+        c.a = 0.43f;
         germanFlagSecondaryLanguageButtonText.GetComponent<Text>().color = c;
-        a = 0.43f;
         c = japaneseFlagSecondaryLanguageButtonText.GetComponent<Text>().color;
-        c.a = a;
+        c.a = 0.43f;
         japaneseFlagSecondaryLanguageButtonText.GetComponent<Text>().color = c;
-        a = 0.43f;
         c = koreanFlagSecondaryLanguageButtonText.GetComponent<Text>().color;
-        c.a = a;
+        c.a = 0.43f;
         koreanFlagSecondaryLanguageButtonText.GetComponent<Text>().color = c;
-        a = 0.43f;
         c = chineseFlagSecondaryLanguageButtonText.GetComponent<Text>().color;
-        c.a = a;
+        c.a = 0.43f;
         chineseFlagSecondaryLanguageButtonText.GetComponent<Text>().color = c;
-        a = 0.43f;
         c = russianFlagSecondaryLanguageButtonText.GetComponent<Text>().color;
-        c.a = a;
+        c.a = 0.43f;
         russianFlagSecondaryLanguageButtonText.GetComponent<Text>().color = c;
-        a = 0.43f;
         c = spanishFlagSecondaryLanguageButtonText.GetComponent<Text>().color;
-        c.a = a;
+        c.a = 0.43f;
         spanishFlagSecondaryLanguageButtonText.GetComponent<Text>().color = c;
-        a = 0.43f;
         c = portugueseFlagSecondaryLanguageButtonText.GetComponent<Text>().color;
-        c.a = a;
+        c.a = 0.43f;
         portugueseFlagSecondaryLanguageButtonText.GetComponent<Text>().color = c;
 
     }
@@ -343,13 +321,11 @@ public partial class Camera_Script : MonoBehaviour
             {
                 // Highlighting sets both the image and its label to full alpha (1.0).
                 latinFlagSecondaryLanguageButtonON = true;
-                float a = 1.0f;
                 Color c = latinFlagSecondaryLanguageButton.GetComponent<Image>().color;
-                c.a = a;
+                c.a = 1.0f;
                 latinFlagSecondaryLanguageButton.GetComponent<Image>().color = c;
-                a = 1.0f;
                 c = latinFlagSecondaryLanguageButtonText.GetComponent<Text>().color;
-                c.a = a;
+                c.a = 1.0f;
                 latinFlagSecondaryLanguageButtonText.GetComponent<Text>().color = c;
             }
         }
@@ -359,13 +335,11 @@ public partial class Camera_Script : MonoBehaviour
             if (languageSecondary != languageMain)
             {
                 italianFlagSecondaryLanguageButtonON = true;
-                float a = 1.0f;
                 Color c = italianFlagSecondaryLanguageButton.GetComponent<Image>().color;
-                c.a = a;
+                c.a = 1.0f;
                 italianFlagSecondaryLanguageButton.GetComponent<Image>().color = c;
-                a = 1.0f;
                 c = italianFlagSecondaryLanguageButtonText.GetComponent<Text>().color;
-                c.a = a;
+                c.a = 1.0f;
                 italianFlagSecondaryLanguageButtonText.GetComponent<Text>().color = c;
             }
         }
@@ -375,13 +349,11 @@ public partial class Camera_Script : MonoBehaviour
             if (languageSecondary != languageMain)
             {
                 frenchFlagSecondaryLanguageButtonON = true;
-                float a = 1.0f;
                 Color c = frenchFlagSecondaryLanguageButton.GetComponent<Image>().color;
-                c.a = a;
+                c.a = 1.0f;
                 frenchFlagSecondaryLanguageButton.GetComponent<Image>().color = c;
-                a = 1.0f;
                 c = frenchFlagSecondaryLanguageButtonText.GetComponent<Text>().color;
-                c.a = a;
+                c.a = 1.0f;
                 frenchFlagSecondaryLanguageButtonText.GetComponent<Text>().color = c;
             }
         }
@@ -391,13 +363,11 @@ public partial class Camera_Script : MonoBehaviour
             if (languageSecondary != languageMain)
             {
                 germanFlagSecondaryLanguageButtonON = true;
-                float a = 1.0f;
                 Color c = germanFlagSecondaryLanguageButton.GetComponent<Image>().color;
-                c.a = a;
+                c.a = 1.0f;
                 germanFlagSecondaryLanguageButton.GetComponent<Image>().color = c;
-                a = 1.0f;
                 c = germanFlagSecondaryLanguageButtonText.GetComponent<Text>().color;
-                c.a = a;
+                c.a = 1.0f;
                 germanFlagSecondaryLanguageButtonText.GetComponent<Text>().color = c;
             }
         }
@@ -408,13 +378,11 @@ public partial class Camera_Script : MonoBehaviour
             if (languageSecondary != languageMain)
             {
                 japaneseFlagSecondaryLanguageButtonON = true;
-                float a = 1.0f;
                 Color c = japaneseFlagSecondaryLanguageButton.GetComponent<Image>().color;
-                c.a = a;
+                c.a = 1.0f;
                 japaneseFlagSecondaryLanguageButton.GetComponent<Image>().color = c;
-                a = 1.0f;
                 c = japaneseFlagSecondaryLanguageButtonText.GetComponent<Text>().color;
-                c.a = a;
+                c.a = 1.0f;
                 japaneseFlagSecondaryLanguageButtonText.GetComponent<Text>().color = c;
             }
         }
@@ -424,13 +392,11 @@ public partial class Camera_Script : MonoBehaviour
             if (languageSecondary != languageMain)
             {
                 koreanFlagSecondaryLanguageButtonON = true;
-                float a = 1.0f;
                 Color c = koreanFlagSecondaryLanguageButton.GetComponent<Image>().color;
-                c.a = a;
+                c.a = 1.0f;
                 koreanFlagSecondaryLanguageButton.GetComponent<Image>().color = c;
-                a = 1.0f;
                 c = koreanFlagSecondaryLanguageButtonText.GetComponent<Text>().color;
-                c.a = a;
+                c.a = 1.0f;
                 koreanFlagSecondaryLanguageButtonText.GetComponent<Text>().color = c;
             }
         }
@@ -441,13 +407,11 @@ public partial class Camera_Script : MonoBehaviour
             if (languageSecondary != languageMain)
             {
                 chineseFlagSecondaryLanguageButtonON = true;
-                float a = 1.0f;
                 Color c = chineseFlagSecondaryLanguageButton.GetComponent<Image>().color;
-                c.a = a;
+                c.a = 1.0f;
                 chineseFlagSecondaryLanguageButton.GetComponent<Image>().color = c;
-                a = 1.0f;
                 c = chineseFlagSecondaryLanguageButtonText.GetComponent<Text>().color;
-                c.a = a;
+                c.a = 1.0f;
                 chineseFlagSecondaryLanguageButtonText.GetComponent<Text>().color = c;
             }
         }
@@ -457,13 +421,11 @@ public partial class Camera_Script : MonoBehaviour
             if (languageSecondary != languageMain)
             {
                 russianFlagSecondaryLanguageButtonON = true;
-                float a = 1.0f;
                 Color c = russianFlagSecondaryLanguageButton.GetComponent<Image>().color;
-                c.a = a;
+                c.a = 1.0f;
                 russianFlagSecondaryLanguageButton.GetComponent<Image>().color = c;
-                a = 1.0f;
                 c = russianFlagSecondaryLanguageButtonText.GetComponent<Text>().color;
-                c.a = a;
+                c.a = 1.0f;
                 russianFlagSecondaryLanguageButtonText.GetComponent<Text>().color = c;
             }
         }
@@ -473,13 +435,11 @@ public partial class Camera_Script : MonoBehaviour
             if (languageSecondary != languageMain)
             {
                 spanishFlagSecondaryLanguageButtonON = true;
-                float a = 1.0f;
                 Color c = spanishFlagSecondaryLanguageButton.GetComponent<Image>().color;
-                c.a = a;
+                c.a = 1.0f;
                 spanishFlagSecondaryLanguageButton.GetComponent<Image>().color = c;
-                a = 1.0f;
                 c = spanishFlagSecondaryLanguageButtonText.GetComponent<Text>().color;
-                c.a = a;
+                c.a = 1.0f;
                 spanishFlagSecondaryLanguageButtonText.GetComponent<Text>().color = c;
             }
         }
@@ -489,13 +449,11 @@ public partial class Camera_Script : MonoBehaviour
             if (languageSecondary != languageMain)
             {
                 portugueseFlagSecondaryLanguageButtonON = true;
-                float a = 1.0f;
                 Color c = portugueseFlagSecondaryLanguageButton.GetComponent<Image>().color;
-                c.a = a;
+                c.a = 1.0f;
                 portugueseFlagSecondaryLanguageButton.GetComponent<Image>().color = c;
-                a = 1.0f;
                 c = portugueseFlagSecondaryLanguageButtonText.GetComponent<Text>().color;
-                c.a = a;
+                c.a = 1.0f;
                 portugueseFlagSecondaryLanguageButtonText.GetComponent<Text>().color = c;
             }
         }
@@ -507,13 +465,11 @@ public partial class Camera_Script : MonoBehaviour
             if (languageSecondary != languageMain)
             {
                 englishFlagSecondaryLanguageButtonON = true;
-                float a = 1.0f;
                 Color c = englishFlagSecondaryLanguageButton.GetComponent<Image>().color;
-                c.a = a;
+                c.a = 1.0f;
                 englishFlagSecondaryLanguageButton.GetComponent<Image>().color = c;
-                a = 1.0f;
                 c = englishFlagSecondaryLanguageButtonText.GetComponent<Text>().color;
-                c.a = a;
+                c.a = 1.0f;
                 englishFlagSecondaryLanguageButtonText.GetComponent<Text>().color = c;
             }
         }
